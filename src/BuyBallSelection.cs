@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class BuyBallSelection : MonoBehaviour 
+{
+
+	void Start () 
+	{
+	
+	}
+	
+	void Update () 
+	{
+	
+	}
+}
