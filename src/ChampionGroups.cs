@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Holoville.HOTween;
-using Holoville.HOTween.Plugins;
-using Holoville.HOTween.Core;
 
 [System.Serializable]
 public class ChampionGroups : MonoBehaviour {

@@ -120,7 +120,7 @@ public class LoadLevel : MonoBehaviour {
 		// it.
 		if(CommercialBool==true){
 
-			CommercialGO.GetComponent<MyFullscreen>().ShowFullScreenVideo();
+			CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 		}
 
 		
@@ -142,7 +142,7 @@ public class LoadLevel : MonoBehaviour {
 		
 		if(CommercialBool==true){
 			
-			CommercialGO.GetComponent<MyFullscreen>().ShowFullScreenVideo();
+			CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 		}
 
 		// A stored 0 means no championship has been started yet, so the selection scene opens
@@ -171,7 +171,7 @@ public class LoadLevel : MonoBehaviour {
 		
 		if(CommercialBool==true){
 			
-			CommercialGO.GetComponent<MyFullscreen>().ShowFullScreenVideo();
+			CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 		}
 		
 		

@@ -23,7 +23,7 @@ public class PerkAndBoostScript : MonoBehaviour {
 
 	public TotalStatsWindow TotalStatsS;
 
-	public BlizzardScript BlizzardS;
+	public BlizzardScriptUI BlizzardS;
 
 
 

@@ -1694,7 +1694,7 @@ public class StartScript : MonoBehaviour
 				// which is a gold-reward stage.
 				if (CommercialCounter % 6 == 0 && CommercialCounter != 0 && LoadedTargetLevel % 10 != 0)
 				{
-					CommercialGO.GetComponent<CommercialOn>().ShowFullscreen();
+					CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 				}
 			}
 			else
@@ -1704,7 +1704,7 @@ public class StartScript : MonoBehaviour
 				ObscuredPrefs.SetInt("CommercialCounter", CommercialCounter);
 				if (CommercialCounter % 6 == 0 && CommercialCounter != 0)
 				{
-					CommercialGO.GetComponent<CommercialOn>().ShowFullscreen();
+					CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 				}
 				var HANS = Player.GetComponent<Animator>();
 				HANS.Play("DefeatAnimation");

@@ -78,7 +78,7 @@ public void StartWinBoard()
 			// 5 and 100 on every round.
 			if(GetCounter % 4 == 0 && GetCounter != 0)
 			{
-				CommercialGO.GetComponent<UnityTestAd>().ShowUnityVideoIngame();
+				CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 			}
 		}
 
@@ -87,13 +87,13 @@ public void StartWinBoard()
 		{
 			if(GetCounter % 2 == 0 && GetCounter != 0)
 			{
-				CommercialGO.GetComponent<UnityTestAd>().ShowUnityVideoIngame();
+				CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 			}
 		}
 
 		if(GameMode == 1 || GameMode == 3 || GameMode == 5 || GameMode == 100)
 		{
-			CommercialGO.GetComponent<UnityTestAd>().ShowUnityVideoIngame();
+			CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 		}
 	}
 

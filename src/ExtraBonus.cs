@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ExtraBonus : MonoBehaviour {
+
+	public bool TutorialBool;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameSounds : MonoBehaviour {
+
+	public void PlayEndSoundF()
+	{
+	}
+}

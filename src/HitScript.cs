@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HitScript : MonoBehaviour {
+
+	public int HitCounterInt;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class IceTimeScript : MonoBehaviour {
+
+	public void StartIceTime()
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MouseSwipe : MonoBehaviour {
+
+	public float SwipeHeight;
+	public bool ShootStartedBool;
+
+	public void ResetMouseSwipe()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MultiPlayer_Modes : MonoBehaviour {
+
+	public void Game_Mode_Right()
+	{
+	}
+
+	public void Game_Mode_Left()
+	{
+	}
+}

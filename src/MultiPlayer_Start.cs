@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MultiPlayer_Start : MonoBehaviour {
+
+	public void StartQuickmatch()
+	{
+	}
+}

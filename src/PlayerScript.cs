@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayerScript : MonoBehaviour {
+
+	public void StartShootAnimation()
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ReplayCams : MonoBehaviour {
+
+	public bool FollowBool;
+
+	public void ResetCam()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SendPointsBack : MonoBehaviour {
+
+	public int Points;
+}

@@ -1,0 +1,99 @@
+// Stand-in for Unity's GameObject: components, active state, tags and layers, and lookup by name
+// and tag across the loaded scene.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool active = true;
+        internal bool keep;
+        public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name, params Type[] types)
+        {
+            this.name = name;
+            var t = new Transform();
+            t.gameObject = this;
+            components.Add(t);
+            Engine.Objects.Add(this);
+            foreach (var type in types) AddComponent(type);
+        }
+
+        public Transform transform { get { return (Transform)components[0]; } }
+        public GameObject gameObject { get { return this; } }
+        public bool activeSelf { get { return active; } }
+        public bool activeInHierarchy
+        {
+            get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+        }
+
+        public void SetActive(bool value)
+        {
+            if (active == value) return;
+            bool was = activeInHierarchy;
+            active = value;
+            bool now = activeInHierarchy;
+            if (was != now) Engine.ActiveChanged(this, now);
+        }
+
+        public bool CompareTag(string t) { return tag == t; }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        public Component AddComponent(Type type)
+        {
+            var c = (Component)Activator.CreateInstance(type);
+            c.gameObject = this;
+            components.Add(c);
+            Engine.Added(c);
+            return c;
+        }
+
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        public Component GetComponent(Type type)
+        {
+            foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+        public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var list = new List<T>();
+            Collect(this, includeInactive, list);
+            return list.ToArray();
+        }
+        static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
+        {
+            if (!includeInactive && !go.activeInHierarchy) return;
+            foreach (var c in go.components) if (!c.destroyed && c is T t) list.Add(t);
+            foreach (var child in go.transform.children) Collect(child.gameObject, includeInactive, list);
+        }
+
+        public void SendMessage(string method) { Engine.Send(this, method, null); }
+
+        public static GameObject Find(string name)
+        {
+            if (name.Contains("/"))
+            {
+                var parts = name.Trim('/').Split('/');
+                foreach (var root in Engine.Objects.Where(o => o.transform.parent == null && o.name == parts[0] && o.activeInHierarchy).ToList())
+                {
+                    var t = root.transform.Find(string.Join("/", parts.Skip(1)));
+                    if (parts.Length == 1) return root;
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
+            }
+            return Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+        }
+        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+        public static GameObject FindGameObjectWithTag(string tag) { return Engine.Objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy); }
+        public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray(); }
+    }
+}
