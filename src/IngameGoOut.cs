@@ -39,9 +39,9 @@ public class IngameGoOut : MonoBehaviour {
 		}
 		
 		if (OGameMode == 2) {
-			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreTarget");
+			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreTargetMode");
 			if (Score > Highscore1) {
-				ObscuredPrefs.SetInt ("HighscoreTarget", Score);
+				ObscuredPrefs.SetInt ("HighscoreTargetMode", Score);
 			}
 		}
 
@@ -62,32 +62,32 @@ public class IngameGoOut : MonoBehaviour {
 		}
 
 		if (OGameMode == 5) {
-			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreTrashCanChallange");
+			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreBarricade");
 			if (Score > Highscore1 && Score!=0) {
-				ObscuredPrefs.SetInt ("HighscoreTrashCanChallange", Score);
+				ObscuredPrefs.SetInt ("HighscoreBarricade", Score);
 			}
 		}
 
 		if (OGameMode == 6) {
-			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreSignChallange");
+			int Highscore1 = ObscuredPrefs.GetInt ("HighscorePolesChallenge");
 			if (Score > Highscore1 && Score!=0) {
-				ObscuredPrefs.SetInt ("HighscoreSignChallange", Score);
+				ObscuredPrefs.SetInt ("HighscorePolesChallenge", Score);
 			}
 		}
 
 
 		if (OGameMode == 7) {
-			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreBarelChallange");
+			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreCardBordChallenge");
 			if (Score > Highscore1 && Score!=0) {
-				ObscuredPrefs.SetInt ("HighscoreBarelChallange", Score);
+				ObscuredPrefs.SetInt ("HighscoreCardBordChallenge", Score);
 			}
 		}
 
 
 		if (OGameMode == 8) {
-			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreWheels");
+			int Highscore1 = ObscuredPrefs.GetInt ("HighscoreWallChallenge");
 			if (Score > Highscore1 && Score!=0) {
-				ObscuredPrefs.SetInt ("HighscoreWheels", Score);
+				ObscuredPrefs.SetInt ("HighscoreWallChallenge", Score);
 			}
 		}
 

@@ -200,11 +200,11 @@ public void Quit()
 
 			}
 		
-			int OldHighScore = ObscuredPrefs.GetInt ("HighscoreTarget");
+			int OldHighScore = ObscuredPrefs.GetInt ("HighscoreTargetMode");
 
 			if (TotalScoreInt2 > OldHighScore) {
 
-				ObscuredPrefs.SetInt ("HighscoreTarget", TotalScoreInt2);
+				ObscuredPrefs.SetInt ("HighscoreTargetMode", TotalScoreInt2);
 				HightScoreGO.SetActive (true);
 				HightScoreGO.GetComponent<Animator> ().Play ("AnimationHighScore");
 			}

@@ -1,6 +1,7 @@
 // Stand-in for Unity's physics: a plain step in which a non-kinematic Rigidbody moves by its velocity
 // under gravity and the forces added to it, and axis-aligned box and sphere trigger colliders send
-// OnTriggerEnter / OnTriggerStay / OnTriggerExit to the scripts of both objects. No solid collisions.
+// OnTriggerEnter / OnTriggerStay / OnTriggerExit to the scripts of both objects. No solid collisions:
+// a body at rest (no velocity, no force) lies where it is, as on the pitch, until it is moved.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,6 +107,7 @@ namespace UnityEngine
                 foreach (var b in bodies)
                 {
                     if (b.destroyed || b.isKinematic) continue;
+                    if (b.velocity == Vector3.zero && b.force == Vector3.zero && b.acceleration == Vector3.zero) continue;
                     var a = b.acceleration + b.force / b.mass + (b.useGravity ? gravity : Vector3.zero);
                     b.velocity += a * h;
                     if (b.drag > 0f) b.velocity *= Math.Max(0f, 1f - b.drag * h);
