@@ -116,25 +116,7 @@ public class BuyCloth : MonoBehaviour {
 			ObscuredPrefs.SetInt(AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().ClothName + "Store", 1);
 			Global_Gold_GO.GetComponent<GlobalGoldScript>().CalcGold(AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().Price);
 			
-			for( int i = 0; i <= 19; i++ )
-			{
-				YourClothes.Add( "Cloth" + i.ToString() );
-				if( ObscuredPrefs.GetInt(YourClothes[i] + "Store" ) == 1 )
-				{
-					EarnedClothes.Add( YourClothes[i] );
-				}
-			}
-			
-			for( int i = 0; i < EarnedClothes.Count; i++ )
-			{
-				if( EarnedClothes[i] + "Store" == AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().ClothName + "Store" )
-				{
-					ObscuredPrefs.SetInt("Cloth", i);
-				}
-			}
-			
-			YourClothes.Clear();
-			EarnedClothes.Clear();
+			ObscuredPrefs.SetInt("Cloth", AllAvaibleCloth.IndexOf(AvaibleCloth[Cloth_Int]));
 			
 			AvaibleCloth.RemoveAt(Cloth_Int);
 			SwipeRight();

@@ -89,7 +89,7 @@ public class PlayerSelection : MonoBehaviour {
 				}
 			}
 
-			ClothCounter = ObscuredPrefs.GetInt ("Cloth");
+			ClothCounter = AllAvaibleCloth.IndexOf (AllTeamsItems [ObscuredPrefs.GetInt ("Cloth")]);
 
 
 
@@ -192,7 +192,7 @@ public class PlayerSelection : MonoBehaviour {
 
 
 		// set special cloth
-		Texture ClothTexture = Resources.Load ("Cloth/Cloth" + AllTeamsItems[ShowCounterInt].GetComponent<SpecialPlayers>().ClothInt.ToString()) as Texture;
+		Texture ClothTexture = Resources.Load ("Cloth/Cloth" + AllAvaibleChars[NewPlayer_Int].GetComponent<SpecialPlayers>().ClothInt.ToString()) as Texture;
 
 		PlayerMesh.GetComponent<Renderer> ().materials [0].SetTexture ("_MainTex", ClothTexture);
 
@@ -475,7 +475,7 @@ public class PlayerSelection : MonoBehaviour {
 			AllAvaibleChars [0].SetActive (true);
 		}
 
-		ObscuredPrefs.SetInt ("Cloth", ClothCounter);
+		ObscuredPrefs.SetInt ("Cloth", AllTeamsItems.IndexOf (AllAvaibleCloth [ClothCounter]));
 		ObscuredPrefs.SetInt ("YourPlayer", NewPlayer_Int);
 
 		if (NewPlayer_Int==0) {
@@ -554,7 +554,7 @@ public class PlayerSelection : MonoBehaviour {
 		}
 
 		ObscuredPrefs.SetInt ("YourPlayer", NewPlayer_Int);
-		ObscuredPrefs.SetInt ("Cloth", ClothCounter);
+		ObscuredPrefs.SetInt ("Cloth", AllTeamsItems.IndexOf (AllAvaibleCloth [ClothCounter]));
 
 
 		if (NewPlayer_Int==0) {
