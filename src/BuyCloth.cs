@@ -116,7 +116,25 @@ public class BuyCloth : MonoBehaviour {
 			ObscuredPrefs.SetInt(AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().ClothName + "Store", 1);
 			Global_Gold_GO.GetComponent<GlobalGoldScript>().CalcGold(AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().Price);
 			
-			ObscuredPrefs.SetInt("Cloth", AllAvaibleCloth.IndexOf(AvaibleCloth[Cloth_Int]));
+			for( int i = 0; i < AllAvaibleCloth.Count; i++ )
+			{
+				YourClothes.Add( "Cloth" + i.ToString() );
+				if( ObscuredPrefs.GetInt(YourClothes[i] + "Store" ) == 1 )
+				{
+					EarnedClothes.Add( YourClothes[i] );
+				}
+			}
+			
+			for( int i = 0; i < EarnedClothes.Count; i++ )
+			{
+				if( EarnedClothes[i] + "Store" == AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().ClothName + "Store" )
+				{
+					ObscuredPrefs.SetInt("Cloth", AllAvaibleCloth.IndexOf(AvaibleCloth[Cloth_Int]));
+				}
+			}
+			
+			YourClothes.Clear();
+			EarnedClothes.Clear();
 			
 			AvaibleCloth.RemoveAt(Cloth_Int);
 			SwipeRight();
