@@ -1,8 +1,10 @@
 // The host's controls: what the Unity editor and player do around the game's scripts (step a
-// frame, touch the screen, press a key, build a scene, reset the engine and the prefs) and the
-// host's settings (screen size, network, sign-in, the game server's address). Not part of Unity.
+// frame, touch the screen, press a key, build a scene, reset the engine and the prefs, quit) and the
+// host's settings (screen size, network, sign-in, the game server's address and its stand-in).
+// Not part of Unity.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GoogleMobileAds.Api;
 using GooglePlayGames;
 using UnityEngine;
@@ -34,6 +36,7 @@ namespace StandIn
             Ads.Log.Clear();
             WWW.Redirects.Clear();
             WWW.Redirects["203.0.113.10"] = "127.0.0.1:8016";
+            server?.Dispose(); server = null;
         }
 
         static Host() { Reset(); }
@@ -77,5 +80,22 @@ namespace StandIn
 
         // Sends requests for a server address the code names to another (host:port) instead.
         public static void Redirect(string fromHost, string toHostAndPort) { WWW.Redirects[fromHost] = toHostAndPort; }
+
+        // The game's progress server on this machine (port 0: a free one), the code's fixed address
+        // sent to it; stopped by Reset.
+        static ProgressServer server;
+        public static ProgressServer StartProgressServer(int port = 0)
+        {
+            server?.Dispose();
+            server = new ProgressServer(port);
+            Redirect("203.0.113.10", "127.0.0.1:" + server.Port);
+            return server;
+        }
+
+        // The player closes the app: every active script gets OnApplicationQuit.
+        public static void Quit()
+        {
+            foreach (var go in Engine.Objects.ToList()) if (go.activeInHierarchy) Engine.Send(go, "OnApplicationQuit", null);
+        }
     }
 }
