@@ -20,6 +20,8 @@ namespace Example
         public ChampionChipIngame Opponent;
         public GameObject[] Players;
         public MyBannerAds Ads;
+        public StartMultiPlayerGame Online;
+        public MultiPlayer_winBoard OnlineBoard;
         public readonly List<GameObject> Objects = new List<GameObject>();
 
         // Clip lengths: when the host fires each clip's event after its clip started.
@@ -27,6 +29,7 @@ namespace Example
         readonly Dictionary<Animator, int> seen = new Dictionary<Animator, int>();
         readonly List<(float at, System.Action action)> due = new List<(float, System.Action)>();
         readonly HashSet<PlayerScript> kicking = new HashSet<PlayerScript>();
+        bool counting, onlineStarted, onlineEnded;
 
         static T Add<T>(GameObject go) where T : Component { return go.GetComponent<T>() ?? go.AddComponent<T>(); }
 
@@ -57,10 +60,11 @@ namespace Example
         }
         GameObject[] Many(string name, int n, bool active = true) { return Enumerable.Range(0, n).Select(i => O(name + i, null, active)).ToArray(); }
 
-        // Builds the scene for the mode saved in "GameMode" (the round reads it in Awake).
-        public static PlayScene Build() { var s = new PlayScene(); s.BuildScene(); return s; }
+        // Builds the scene for the mode saved in "GameMode" (the round reads it in Awake); an online
+        // match is wired to the kept Matchmaker object.
+        public static PlayScene Build(GameObject matchMaker = null) { var s = new PlayScene(); s.BuildScene(matchMaker); return s; }
 
-        void BuildScene()
+        void BuildScene(GameObject matchMaker)
         {
             var teams = Enumerable.Range(0, 24).Select(i => (GameObject)Resources.Load("Cloth/Item" + i)).ToList();
 
@@ -267,6 +271,27 @@ namespace Example
             Countdown.IngameCamGO = IngameCamGO;
             Countdown.GameLogicGO = Main;
             Countdown.DestroyGO = new GameObject[0];
+
+            // The online match (mode 100): the opponent's models, the match start, its board.
+            Online = Main.AddComponent<StartMultiPlayerGame>();
+            Online.StartCounterImage = Countdown.StartCounterImage;
+            Online.StartImages = Countdown.StartImages;
+            Online.AllAvaibleChars = Players.ToList();
+            Online.AllAvaibleChars_Player2 = Enumerable.Range(0, 2).Select(i => Animated("Opponent" + i)).ToList();
+            Online.MatchMakerGO = Round.MatchMakerGO = matchMaker;
+            Online.MainCamGO = MainCamGO;
+            Online.IngameCameraGO = IngameCamGO;
+            Online.Player1Shadows = Many("Player1Shadow", 2, false);
+            Online.Player2Shadows = Many("Player2Shadow", 2, false);
+            Online.Ingame_Border_GO = O("IngameBorder", null, false);
+            OnlineBoard = O("OnlineWinBoard", null, false, typeof(MultiPlayer_winBoard)).GetComponent<MultiPlayer_winBoard>();
+            OnlineBoard.ScoreText = T("OnlineScore"); OnlineBoard.ScorePlayer2Text = T("OnlineScore2");
+            OnlineBoard.ShotsText = T("OnlineShots"); OnlineBoard.HitsText = T("OnlineHits"); OnlineBoard.ResultText = T("OnlineResult");
+            OnlineBoard.GoldCountGO = O("OnlineGold", null, false, typeof(Text), typeof(AudioSource), typeof(PlaySingleSound), typeof(addGold));
+            var count = OnlineBoard.GoldCountGO.GetComponent<addGold>();
+            count.GoldTextGO = OnlineBoard.GoldCountGO; count.StartCalcBool = true;
+            Round.WinBoard_MultiPlayerGO = OnlineBoard.gameObject;
+            O("Player2Points", null, true, typeof(AddPoints_Player2)).GetComponent<AddPoints_Player2>().GameLogicGO = Main;
         }
 
         static int PlayerPrefsMode() { return CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("GameMode"); }
@@ -294,10 +319,11 @@ namespace Example
             return board;
         }
 
+        public void Step(float seconds = Host.Frame) { Host.Step(seconds); Events(); }
+
         // The clip events, fired when the clips that started them would reach their event.
-        public void Step(float seconds = Host.Frame)
+        public void Events()
         {
-            Host.Step(seconds);
             foreach (var player in Players)
             {
                 var kicker = player.GetComponent<PlayerScript>();
@@ -310,6 +336,14 @@ namespace Example
                 if (Started(popUp.GetComponent<Animator>())) { var back = popUp.GetComponent<SendPointsBack>(); At(PointsDelay, back.SendPoints); }
             var cam = MainCamGO.GetComponent<Animator>();
             if (Started(cam) && cam.CurrentState == "EndAnimation") At(EndCameraDelay, Round.StartWinboard);
+            if (!onlineEnded && cam.CurrentState == "EndAnimation_MultiPlayer") { onlineEnded = true; At(EndCameraDelay, Round.StartWinboard); }
+            if (!onlineStarted && cam.Played.Contains("MultiPlayerStartCam")) { onlineStarted = true; At(2f, Online.Start_MultiPlayer_GameNow); }
+            if (OnlineBoard.GoldCountGO.activeInHierarchy && !counting)
+            {
+                counting = true;
+                var count = OnlineBoard.GoldCountGO.GetComponent<addGold>();
+                for (int i = 1; i <= 19; i++) At(0.05f * i, count.ADDGOLD);
+            }
             foreach (var d in due.Where(d => d.at <= Time.time).ToList()) { due.Remove(d); d.action(); }
         }
 

@@ -43,75 +43,92 @@ namespace GooglePlayGames.BasicApi.Multiplayer
         void OnRealTimeMessageReceived(bool isReliable, string senderId, byte[] data);
     }
 
-    // One side of a room: the service keeps two, and each side's client sends through its own.
+    // The real-time service. Each quick-game request is one player's side; the second request pairs
+    // with the waiting one into a room. A call is made by the side whose callback is running, else
+    // by the side whose listener script the engine is running (two players share this process).
     public class RealTimeClient
     {
-        internal RealTimeMultiplayerListener listener;
-        internal RealTimeClient other;
-        internal Participant self;
-        static RealTimeClient waiting;
-        static int nextId;
+        class Side
+        {
+            internal RealTimeMultiplayerListener listener;
+            internal Side other;
+            internal Participant self;
+        }
 
-        internal static void Reset() { waiting = null; nextId = 0; }
+        static readonly List<Side> sides = new List<Side>();
+        static Side waiting, delivering;
 
-        // Each call is one player's request; the second request pairs with the first waiting one.
+        internal static void Reset() { sides.Clear(); waiting = null; delivering = null; }
+
+        static void Deliver(Side to, Action<RealTimeMultiplayerListener> call)
+        {
+            var previous = delivering;
+            delivering = to;
+            try { call(to.listener); } finally { delivering = previous; }
+        }
+
+        static Side Sender()
+        {
+            if (delivering != null) return delivering;
+            var current = UnityEngine.Engine.Current as RealTimeMultiplayerListener;
+            return sides.LastOrDefault(s => s.listener == current) ?? sides.LastOrDefault();
+        }
+
         public void CreateQuickGame(uint minOpponents, uint maxOpponents, uint variant, RealTimeMultiplayerListener listener)
         {
-            var side = new RealTimeClient { listener = listener, self = new Participant { ParticipantId = "p_" + (++nextId), DisplayName = "Player " + nextId } };
-            PlayGamesPlatform.Instance.current = side;
-            listener.OnRoomSetupProgress(waiting == null ? 20f : 100f);
+            var side = new Side { listener = listener, self = new Participant { ParticipantId = "p_" + (sides.Count + 1), DisplayName = "Player " + (sides.Count + 1) } };
+            sides.Add(side);
+            Deliver(side, l => l.OnRoomSetupProgress(waiting == null ? 20f : 100f));
             if (waiting == null || waiting.listener == listener) { waiting = side; return; }
             var first = waiting;
             waiting = null;
             first.other = side; side.other = first;
-            first.listener.OnRoomConnected(true);
-            side.listener.OnRoomConnected(true);
-            first.listener.OnPeersConnected(new[] { side.self.ParticipantId });
-            side.listener.OnPeersConnected(new[] { first.self.ParticipantId });
+            Deliver(first, l => l.OnRoomConnected(true));
+            Deliver(side, l => l.OnRoomConnected(true));
+            Deliver(first, l => l.OnPeersConnected(new[] { side.self.ParticipantId }));
+            Deliver(side, l => l.OnPeersConnected(new[] { first.self.ParticipantId }));
         }
 
-        internal RealTimeClient Side(RealTimeMultiplayerListener listener)
+        public void SendMessageToAll(bool reliable, byte[] data)
         {
-            var c = PlayGamesPlatform.Instance.current;
-            if (listener == null || c == null) return c;
-            if (c.listener == listener) return c;
-            if (c.other != null && c.other.listener == listener) return c.other;
-            return c;
+            var from = Sender();
+            if (from?.other != null) Deliver(from.other, l => l.OnRealTimeMessageReceived(reliable, from.self.ParticipantId, (byte[])data.Clone()));
         }
 
-        public void SendMessageToAll(bool reliable, byte[] data) { SendMessageToAll(reliable, data, null); }
-        internal void SendMessageToAll(bool reliable, byte[] data, RealTimeMultiplayerListener from)
-        {
-            var side = Side(from);
-            if (side?.other != null) side.other.listener.OnRealTimeMessageReceived(reliable, side.self.ParticipantId, (byte[])data.Clone());
-        }
         public void SendMessage(bool reliable, string participantId, byte[] data)
         {
-            var side = Side(null);
-            if (side?.other != null && side.other.self.ParticipantId == participantId)
-                side.other.listener.OnRealTimeMessageReceived(reliable, side.self.ParticipantId, (byte[])data.Clone());
+            var from = Sender();
+            if (from?.other != null && from.other.self.ParticipantId == participantId)
+                Deliver(from.other, l => l.OnRealTimeMessageReceived(reliable, from.self.ParticipantId, (byte[])data.Clone()));
         }
 
         public List<Participant> GetConnectedParticipants()
         {
-            var side = Side(null);
+            var side = Sender();
             var list = new List<Participant>();
             if (side == null) return list;
             list.Add(side.self);
             if (side.other != null) list.Add(side.other.self);
             return list.OrderBy(p => p.ParticipantId).ToList();
         }
-        public Participant GetSelf() { return Side(null)?.self; }
+
+        public Participant GetSelf() { return Sender()?.self; }
 
         public void LeaveRoom()
         {
-            var side = Side(null);
+            var side = Sender();
             if (side == null) return;
             if (waiting == side) waiting = null;
+            sides.Remove(side);
             var other = side.other;
             side.other = null;
-            if (other != null) { other.other = null; other.listener.OnPeersDisconnected(new[] { side.self.ParticipantId }); other.listener.OnParticipantLeft(side.self); }
-            side.listener.OnLeftRoom();
+            if (other != null)
+            {
+                other.other = null;
+                Deliver(other, l => l.OnPeersDisconnected(new[] { side.self.ParticipantId }));
+                Deliver(other, l => l.OnParticipantLeft(side.self));
+            }
+            Deliver(side, l => l.OnLeftRoom());
         }
     }
 }
@@ -138,7 +155,7 @@ namespace GooglePlayGames
         internal static bool SignInSucceeds = true;
         internal static string PlayerName = "Local Player";
         internal static string ImageUrl;
-        internal RealTimeClient current;
+        readonly RealTimeClient realTime = new RealTimeClient();
         readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
         public readonly Dictionary<string, double> Achievements = new Dictionary<string, double>();
         public readonly Dictionary<string, long> Scores = new Dictionary<string, long>();
@@ -151,7 +168,7 @@ namespace GooglePlayGames
         public static PlayGamesPlatform Activate() { Social.Active = instance; return instance; }
         internal static void Reset() { instance = new PlayGamesPlatform(); RealTimeClient.Reset(); Social.Active = null; }
 
-        public RealTimeClient RealTime { get { return current ?? (current = new RealTimeClient()); } }
+        public RealTimeClient RealTime { get { return realTime; } }
         public ILocalUser localUser { get { return user; } }
         public bool IsAuthenticated() { return user.authenticated; }
         public string GetToken() { return user.authenticated ? "token" : null; }

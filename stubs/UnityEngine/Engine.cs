@@ -17,6 +17,8 @@ namespace UnityEngine
         static readonly List<(float at, Action action)> later = new List<(float, Action)>();
         internal static int Frame;
         internal static bool InFrame, Building;
+        // The script whose message, coroutine or Invoke is running.
+        internal static MonoBehaviour Current;
         internal static string PendingLevel;
         internal static AsyncOperation PendingAsync;
         internal static readonly Dictionary<string, Action> SceneBuilders = new Dictionary<string, Action>();
@@ -44,8 +46,11 @@ namespace UnityEngine
         {
             var m = Find(c.GetType(), name, args.Length);
             if (m == null) return null;
+            var previous = Current;
+            Current = c as MonoBehaviour;
             try { return m.Invoke(c, args); }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            finally { Current = previous; }
         }
 
         static void Message(Component c, string name, params object[] args)
@@ -197,6 +202,13 @@ namespace UnityEngine
         }
 
         static void Advance(Coroutine co)
+        {
+            var previous = Current;
+            Current = co.owner;
+            try { Run(co); } finally { Current = previous; }
+        }
+
+        static void Run(Coroutine co)
         {
             co.waitingOn = null;
             while (!co.done && co.stack.Count > 0)

@@ -48,10 +48,25 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             var c = (Component)Activator.CreateInstance(type);
+            Serialized(c);
             c.gameObject = this;
             components.Add(c);
             Engine.Added(c);
             return c;
+        }
+
+        // As Unity's serializer does, a script's public string, array and list fields start empty, not null.
+        internal static void Serialized(Component c)
+        {
+            if (!(c is MonoBehaviour)) return;
+            foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+            {
+                if (f.GetValue(c) != null || f.IsInitOnly) continue;
+                var t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(c, "");
+                else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+            }
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }

@@ -47,6 +47,7 @@ namespace UnityEngine
             {
                 var type = FindType(c.Name) ?? throw new InvalidOperationException("no component type " + c.Name);
                 var comp = (Component)Activator.CreateInstance(type);
+                GameObject.Serialized(comp);
                 comp.gameObject = go;
                 go.components.Add(comp);
                 foreach (var f in c.Value.EnumerateObject())
