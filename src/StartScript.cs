@@ -975,10 +975,10 @@ public class StartScript : MonoBehaviour
 		else
 		{
 			TargetGO.SetActive(true);
-			ScoreInt = ScoreInt + PointsInt;
 			Time.timeScale = 1f;
 			GetComponent<ShootScript>().StartNewBallDelay();
 			PointsInt = MultiPlayer * 30 * MultiplikatorInt * ExtraPoint;
+			ScoreInt = ScoreInt + PointsInt;
 			EarnedPointsGO.GetComponent<SendPointsBack>().Points = PointsInt;
 			EarnedPointsGO.GetComponent<Text>().text = "+" + PointsInt;
 			var AnimcontrolThree = EarnedPointsGO.GetComponent<Animator>();
