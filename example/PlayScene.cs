@@ -206,7 +206,7 @@ namespace Example
             Round.IceTimeGO = O("IceTime", null, true, typeof(AudioSource), typeof(IceTimeScript), typeof(GameSounds));
             var ice = Round.IceTimeGO.GetComponent<IceTimeScript>();
             ice.StartScript_Script = Round; ice.IceEffectGO = O("IceEffect", null, false);
-            Round.MultiPlayerProgress = Many("MultiplierProgress", 6, false);
+            Round.MultiPlayerProgress = Many("MultiplierProgress", 8, false);   // mode 2 lights a saved 5 plus a country bonus of up to 3
             Round.MultiPlayerText = T("Multiplier");
             Round.WindGO = O("Wind");
             Round.Player2_Score_Text = T("Player2Score");
@@ -267,6 +267,19 @@ namespace Example
             Countdown.IngameCamGO = IngameCamGO;
             Countdown.GameLogicGO = Main;
             Countdown.DestroyGO = new GameObject[0];
+
+            // Mode 2: the wind the ball flies through between the wall and the goal (its Start
+            // keeps it only from stage 50), pushing sideways to the ball's flight; the sky, stadium
+            // and grass of the stage.
+            var windBox = Add<BoxCollider>(At(Round.WindGO, -1.05f, 4f, -5.5f));
+            windBox.isTrigger = true; windBox.size = new Vector3(30f, 8f, 8f);
+            var wind = Round.WindGO.AddComponent<WindScript>();
+            wind.BallGO = Ball; wind.WindOnBool = true;
+            wind.DirWind0 = wind.DirWind2 = new Vector3(-20f, 0f, 0f);
+            wind.DirWind1 = wind.DirWind3 = new Vector3(20f, 0f, 0f);
+            var location = O("Location").AddComponent<LocationScript>();
+            location.FloorMaterial = new Material(); location.GoalKeeperMaterial = new Material(); location.StadiumGO = new Material();
+            location.SkyNormalGO = O("SkyDay", null, false); location.SkyNightGO = O("SkyNight", null, false);
         }
 
         static int PlayerPrefsMode() { return CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("GameMode"); }

@@ -25,6 +25,8 @@ namespace Example
             var scene = PlayScene.Build();
             scene.Step();
             Console.WriteLine($"Level1, mode {mode}");
+            if (mode == 2)   // the stage ladder: where this round starts (stage 0 counts as 1)
+                Console.WriteLine($"stage {Math.Max(1, ObscuredPrefs.GetInt("TargetScoreStage"))}: keeper level {scene.Round.GoalKeeperLevel}, score {scene.Round.ScoreInt}, x{scene.Round.MultiPlayer}");
 
             var result = Play(scene, swipes, Console.WriteLine);
             PlayerPrefs.Save();

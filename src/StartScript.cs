@@ -676,7 +676,7 @@ public class StartScript : MonoBehaviour
 				}
 				MultiPlayer = LoadedMultiplierbyTargetMode;
 				MultiPlayerText.text = "x" + MultiPlayer;
-				int LoadedMultiplierCounter = ObscuredPrefs.GetInt("MultiplierCounter");
+				int LoadedMultiplierCounter = ObscuredPrefs.GetInt("TargetSafeMultiplierCounter");
 				// The country bonus is added to the loaded counter here, but not in StartGame2.
 				MultiplierCounter = LoadedMultiplierCounter + AllTeamsItems[ObscuredPrefs.GetInt("YourCountry")].GetComponent<ClothScript>().ExtraMultiplier;
 				for (var i = 0; i < MultiPlayerProgress.Length; i++)
@@ -1140,7 +1140,7 @@ public class StartScript : MonoBehaviour
 					TargetScoreEnd_Banner_Level_Text.text = LoadedTargetLevel.ToString();
 					int Stage = ObscuredPrefs.GetInt("TargetScoreStage");
 					// Every tenth stage pays gold, doubling each time: 10, 20, 40 … 5120 at stage
-					// 100. With DoubleGold the reward doubles.
+					// 100. With DoubleGold the reward doubles; the saved gold gains only the reward.
 					if (Stage == 10)
 					{
 						int GoldReward = 10;
@@ -1152,10 +1152,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 					}
@@ -1169,10 +1165,6 @@ public class StartScript : MonoBehaviour
 						TargetScore_Gold_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldAnimation_Text.gameObject.SetActive(true);
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
@@ -1188,10 +1180,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 					}
@@ -1206,10 +1194,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 							TargetScore_Gold_Text.text = GoldReward.ToString();
 							int GoldTotal = ObscuredPrefs.GetInt("Gold");
-							if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-							{
-								GoldTotal *= 2;
-							}
 							GoldTotal = GoldTotal + GoldReward;
 							ObscuredPrefs.SetInt("Gold", GoldTotal);
 						}
@@ -1224,10 +1208,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 					}
@@ -1242,10 +1222,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 					}
@@ -1260,10 +1236,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 					}
@@ -1278,10 +1250,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 					}
@@ -1296,10 +1264,6 @@ public class StartScript : MonoBehaviour
 						GoldAnimation_Text.gameObject.SetActive(true);
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						GoldTotal = GoldTotal + GoldReward;
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 					}
@@ -1317,13 +1281,9 @@ public class StartScript : MonoBehaviour
 						TargetScore_Gold_Text.text = GoldReward.ToString();
 						int GoldTotal = ObscuredPrefs.GetInt("Gold");
 						GoldTotal = GoldTotal + GoldReward;
-						if (ObscuredPrefs.GetInt("DoubleGold") == 1)
-						{
-							GoldTotal *= 2;
-						}
 						ObscuredPrefs.SetInt("Gold", GoldTotal);
 						LoadedTargetLevel = 0;
-						ObscuredPrefs.SetFloat("FinishedTargetMode", 1f);
+						ObscuredPrefs.SetInt("FinishedTargetMode", 1);
 						ObscuredPrefs.SetInt("TargetScoreStage", LoadedTargetLevel);
 						MultiPlayer = 0;
 						ObscuredPrefs.SetInt("TargetSafeMultiplier", MultiPlayer);

@@ -38,6 +38,8 @@ public class WindScript : MonoBehaviour
 
 				if (GetStageInt < 50) {
 					gameObject.SetActive (false);
+				} else {
+					ChangeDircetions ();
 				}
 			}
 
