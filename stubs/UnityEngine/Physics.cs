@@ -113,10 +113,10 @@ namespace UnityEngine
                     if (b.drag > 0f) b.velocity *= Math.Max(0f, 1f - b.drag * h);
                     b.transform.position += b.velocity * h;
                     if (b.angularVelocity.sqrMagnitude > 0f) b.transform.Rotate(b.angularVelocity * (h * Mathf.Rad2Deg), Space.World);
+                    b.force = Vector3.zero; b.acceleration = Vector3.zero;   // a force added from here on acts in the next step
                 }
                 Triggers(seen);
             }
-            foreach (var b in bodies) { b.force = Vector3.zero; b.acceleration = Vector3.zero; }
             foreach (var pair in touching.Where(p => !seen.Contains(p)).ToList())
             {
                 touching.Remove(pair);
