@@ -63,6 +63,9 @@ namespace Example
             else
                 print($"win board: points {board.TotalPointsText.text}, shots {board.TotalShotsText.text}, hits {board.TotalHitsText.text}, " +
                       $"accuracy {board.PercentageText.text}%, experience {board.ExperienceText.text}, gold {board.GoldText.text}");
+            if (ObscuredPrefs.GetInt("GameMode") == 5)
+                print($"match {board.PointsPlayer1Text.text}:{board.PointsPlayer2Text.text} against {scene.Round.Player2CountryNameText.text}, " +
+                      new[] { "", "won", "lost", "drawn" }[ObscuredPrefs.GetInt("WonThisMatchChampionChip")]);
             print($"prefs: experience {ObscuredPrefs.GetInt("Experience")}, gold {ObscuredPrefs.GetInt("Gold")}");
             return true;
         }

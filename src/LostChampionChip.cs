@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Every loss handler marks the championship as lost on each call. Gold is deducted and texts are
-/// shown only while "CalcLooseOnce" is 1, and the flag is then cleared, so repeated calls charge
-/// only once until the flag is set to 1 again.
+/// Every loss handler marks the championship as lost on each call. The prize gold is paid (CalcGold
+/// takes a negative amount, so it adds) and texts are shown only while "CalcLooseOnce" is 1, and the
+/// flag is then cleared, so repeated calls pay only once until the flag is set to 1 again.
 /// </summary>
 public class LostChampionChip : MonoBehaviour {
 	public GameObject NoGroupText;
@@ -18,7 +18,7 @@ public class LostChampionChip : MonoBehaviour {
 	void Start() {
 		}
 	/// <summary>
-	/// Records the loss and shows its texts without deducting any gold.
+	/// Records the loss and shows its texts without paying any gold.
 	/// </summary>
 	public void NoGroupPassed() {
 		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("YouLostChampionChip",1);
@@ -31,7 +31,8 @@ public class LostChampionChip : MonoBehaviour {
 	public void Stage1() {
 		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("YouLostChampionChip",1);
 		if (CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("CalcLooseOnce")==1) {
-			// The penalty doubles with each stage: 500, 1000, 2000 and 4000, then 6000 for Stage5.
+			// The prize doubles with each stage reached: 500, 1000, 2000 and 4000, then 6000 for
+			// winning the final (Stage5).
 			GoldGO.GetComponent<GlobalGoldScript>().CalcGold(-500);
 			Price1Text.SetActive(true);
 			Stage1Text.SetActive(true);

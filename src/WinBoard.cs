@@ -538,7 +538,7 @@ public void Quit()
 
 				ObscuredPrefs.SetInt ("WonThisMatchChampionChip", 1);
 
-				if (ObscuredPrefs.GetInt ("StageCounter") >= 5) {
+				if (ObscuredPrefs.GetInt ("StageCounter") >= 6) {
 					ObscuredPrefs.SetInt ("WonChampionchip", 1);
 				}
 

@@ -28,7 +28,7 @@ namespace Tests
             Assert.DoesNotContain(shop.AvaibleCloth, c => c.GetComponent<ClothScript>() == kit);
         }
 
-        ChampionSelection Selection()
+        internal static ChampionSelection Selection()
         {
             var sel = Add<ChampionSelection>(Sounding("selection"));
             sel.MultiPlier_Text = Text(); sel.Power_Text = Text(); sel.Accuracy_Text = Text();
