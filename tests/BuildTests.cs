@@ -8,16 +8,23 @@ namespace Tests
 {
     public class BuildTests : Scene
     {
-        [Fact]
-        public void BuyingAKitTakesItsPriceAndMarksItOwned()
+        // The kit shop with every team, started.
+        internal static BuyCloth Shop()
         {
-            ObscuredPrefs.SetInt("Gold", 10000);
             var shop = Add<BuyCloth>(Sounding("shop"));
             shop.AllAvaibleCloth = Enumerable.Range(0, 24).Select(Team).ToList();
             shop.ChangeBallMaterial = new Material();
             shop.Gold_Price_Text = Text(); shop.AccuarcyText = Text(); shop.ExtraMultiplierText = Text();
             shop.Global_Gold_GO = Gold().gameObject;
             Host.Step();
+            return shop;
+        }
+
+        [Fact]
+        public void BuyingAKitTakesItsPriceAndMarksItOwned()
+        {
+            ObscuredPrefs.SetInt("Gold", 10000);
+            var shop = Shop();
 
             var kit = shop.AvaibleCloth[0].GetComponent<ClothScript>();
             shop.BuyClothFunc();

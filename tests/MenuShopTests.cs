@@ -90,12 +90,7 @@ namespace Tests
         {
             ObscuredPrefs.SetInt("Gold", 10000);
             foreach (var owned in new[] { 0, 13, 15 }) ObscuredPrefs.SetInt("Cloth" + owned + "Store", 1);
-            var shop = Add<BuyCloth>(Sounding("shop"));
-            shop.AllAvaibleCloth = Enumerable.Range(0, 24).Select(Team).ToList();
-            shop.ChangeBallMaterial = new Material();
-            shop.Gold_Price_Text = Text(); shop.AccuarcyText = Text(); shop.ExtraMultiplierText = Text();
-            shop.Global_Gold_GO = Gold().gameObject;
-            Host.Step();
+            var shop = BuildTests.Shop();
             shop.SwipeLeft();                                   // the last kit, 23
             shop.BuyClothFunc();
             Assert.Equal(23, ObscuredPrefs.GetInt("Cloth"));
