@@ -21,16 +21,15 @@ namespace StandIn
             Engine.Reset();
             PlayerPrefs.file = null;
             PlayerPrefs.values.Clear();
-            Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0f;
+            Time.time = Time.deltaTime = 0f;
             Time.timeScale = 1f;
-            Input.touches.Clear(); Input.down.Clear(); Input.held.Clear();
+            Input.touches.Clear(); Input.down.Clear();
             UnityEngine.Physics.Reset();
             UnityEngine.Random.InitState(0);
             Screen.width = 1080; Screen.height = 1920;
             Application.loadedLevelName = "";
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-            Application.opened.Clear(); Application.quit = false;
-            AudioListener.volume = 1f; AudioListener.pause = false;
+            Application.opened.Clear();
             PlayGamesPlatform.Reset();
             PlayGamesPlatform.SignInSucceeds = true; PlayGamesPlatform.ImageUrl = null;
             Ads.Log.Clear();
@@ -45,8 +44,6 @@ namespace StandIn
         // LateUpdate, scene switches).
         public static void Step(float seconds = Frame) { Engine.Step(seconds); }
         public static void Run(float seconds) { for (float t = 0f; t < seconds - 1e-4f; t += Frame) Step(Frame); }
-        // Wakes the objects built so far (Awake, OnEnable) without running a frame.
-        public static void Wake() { Engine.WakeAll(); }
 
         // The first finger: Began, Moved, Stationary or Ended at a screen position; seen by the next frame.
         public static void Touch(TouchPhase phase, Vector2 position)
@@ -70,8 +67,6 @@ namespace StandIn
         public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
         public static void Online(bool reachable) { Application.internetReachability = reachable ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; }
         public static IReadOnlyList<string> OpenedUrls { get { return Application.opened; } }
-        public static bool QuitCalled { get { return Application.quit; } }
-        public static bool Log { set { UnityEngine.Debug.Quiet = !value; } }
 
         // The Play Games service: whether sign-in succeeds, the player's name and avatar address.
         public static bool SignInSucceeds { set { PlayGamesPlatform.SignInSucceeds = value; } }

@@ -15,19 +15,17 @@ namespace GoogleMobileAds.Api
 
     public class AdSize
     {
-        public static readonly AdSize Banner = new AdSize(), SmartBanner = new AdSize();
+        public static readonly AdSize SmartBanner = new AdSize();
     }
 
     public class AdRequest
     {
         public class Builder
         {
-            public Builder AddTestDevice(string id) { return this; }
             public Builder SetGender(Gender g) { return this; }
             public Builder SetBirthday(DateTime d) { return this; }
             public Builder TagForChildDirectedTreatment(bool b) { return this; }
             public Builder AddExtra(string key, string value) { return this; }
-            public Builder AddKeyword(string keyword) { return this; }
             public AdRequest Build() { return new AdRequest(); }
         }
     }
@@ -39,17 +37,13 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Ads.Log.Add("banner load " + unit); }
         public void Show() { Ads.Log.Add("banner show"); }
         public void Hide() { Ads.Log.Add("banner hide"); }
-        public void Destroy() { Ads.Log.Add("banner destroy"); }
     }
 
     public class InterstitialAd
     {
         readonly string unit;
-        bool loaded;
         public InterstitialAd(string adUnitId) { unit = adUnitId; }
-        public void LoadAd(AdRequest request) { loaded = true; Ads.Log.Add("interstitial load " + unit); }
-        public bool IsLoaded() { return loaded; }
+        public void LoadAd(AdRequest request) { Ads.Log.Add("interstitial load " + unit); }
         public void Show() { Ads.Log.Add("interstitial show"); }
-        public void Destroy() { Ads.Log.Add("interstitial destroy"); }
     }
 }

@@ -19,7 +19,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static string GetString(string key) { return PlayerPrefs.GetString(Prefix + key); }
         public static string GetString(string key, string defaultValue) { return PlayerPrefs.GetString(Prefix + key, defaultValue); }
         public static bool HasKey(string key) { return PlayerPrefs.HasKey(Prefix + key); }
-        public static void DeleteKey(string key) { PlayerPrefs.DeleteKey(Prefix + key); }
         public static void Save() { PlayerPrefs.Save(); }
 
         // Wipes the saved progress: every pref, its own keys and the plain ones alike.

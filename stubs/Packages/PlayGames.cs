@@ -29,7 +29,6 @@ namespace GooglePlayGames.BasicApi.Multiplayer
     public class Participant
     {
         public string ParticipantId { get; internal set; }
-        public string DisplayName { get; internal set; }
     }
 
     public interface RealTimeMultiplayerListener
@@ -76,7 +75,7 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 
         public void CreateQuickGame(uint minOpponents, uint maxOpponents, uint variant, RealTimeMultiplayerListener listener)
         {
-            var side = new Side { listener = listener, self = new Participant { ParticipantId = "p_" + (sides.Count + 1), DisplayName = "Player " + (sides.Count + 1) } };
+            var side = new Side { listener = listener, self = new Participant { ParticipantId = "p_" + (sides.Count + 1) } };
             sides.Add(side);
             Deliver(side, l => l.OnRoomSetupProgress(waiting == null ? 20f : 100f));
             if (waiting == null || waiting.listener == listener) { waiting = side; return; }
@@ -95,24 +94,6 @@ namespace GooglePlayGames.BasicApi.Multiplayer
             if (from?.other != null) Deliver(from.other, l => l.OnRealTimeMessageReceived(reliable, from.self.ParticipantId, (byte[])data.Clone()));
         }
 
-        public void SendMessage(bool reliable, string participantId, byte[] data)
-        {
-            var from = Sender();
-            if (from?.other != null && from.other.self.ParticipantId == participantId)
-                Deliver(from.other, l => l.OnRealTimeMessageReceived(reliable, from.self.ParticipantId, (byte[])data.Clone()));
-        }
-
-        public List<Participant> GetConnectedParticipants()
-        {
-            var side = Sender();
-            var list = new List<Participant>();
-            if (side == null) return list;
-            list.Add(side.self);
-            if (side.other != null) list.Add(side.other.self);
-            return list.OrderBy(p => p.ParticipantId).ToList();
-        }
-
-        public Participant GetSelf() { return Sender()?.self; }
 
         public void LeaveRoom()
         {

@@ -21,11 +21,8 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && v is bool b && b; }
         public float GetFloat(string name) { return parameters.TryGetValue(name, out var v) && v is float f ? f : 0f; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out var v) && v is int i ? i : 0; }
     }
 
     public class AudioClip : Object { }
@@ -34,22 +31,13 @@ namespace UnityEngine
     {
         public readonly List<AudioClip> Played = new List<AudioClip>();
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
-        public bool mute { get; set; }
-        public bool loop { get; set; }
-        public bool isPlaying { get; private set; }
-        public void Play() { Played.Add(clip); isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
+        public void Play() { Played.Add(clip); }
         public void PlayOneShot(AudioClip c) { Played.Add(c); }
         public void PlayOneShot(AudioClip c, float volumeScale) { Played.Add(c); }
     }
 
     public class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public class Texture : Object { }
@@ -65,23 +53,19 @@ namespace UnityEngine
     public class Sprite : Texture2D
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect, name = texture == null ? "" : texture.name };
+            return new Sprite { texture = texture, name = texture == null ? "" : texture.name };
         }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot); }
     }
 
-    public class Shader : Object { }
 
     public class Material : Object
     {
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Material() { }
-        public Material(Material source) { name = source.name; color = source.color; foreach (var t in source.textures) textures[t.Key] = t.Value; }
         public void SetTexture(string property, Texture t) { textures[property] = t; }
         public Texture GetTexture(string property) { return textures.TryGetValue(property, out var t) ? t : null; }
         public void SetColor(string property, Color c) { color = c; }
@@ -92,12 +76,8 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         Material[] mats = { new Material() };
         public Material material { get { return mats[0]; } set { mats[0] = value; } }
-        public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
         public Material[] materials { get { return mats; } set { mats = value; } }
-        public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
         public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingOrder { get; set; }
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
@@ -109,14 +89,11 @@ namespace UnityEngine
     public class TrailRenderer : Renderer
     {
         public float time { get; set; } = 5f;
-        public void Clear() { }
     }
-    public class LineRenderer : Renderer { }
 
     public class Camera : Behaviour
     {
         public static Camera main { get { var go = GameObject.FindGameObjectWithTag("MainCamera"); return go ? go.GetComponent<Camera>() : null; } }
-        public float fieldOfView { get; set; } = 60f;
         public float orthographicSize { get; set; } = 5f;
         public int pixelWidth { get { return Screen.width; } }
         public int pixelHeight { get { return Screen.height; } }
@@ -124,8 +101,6 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
     }
 }

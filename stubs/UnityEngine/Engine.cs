@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: it keeps the scene's objects, wakes and starts
-// scripts, sends them their messages each frame, runs coroutines, Invoke and delayed Destroy, and
+// scripts, sends them their messages each frame, runs coroutines, and
 // switches scenes. The host drives it through StandIn.Host.
 using System;
 using System.Collections;
@@ -14,10 +14,9 @@ namespace UnityEngine
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly HashSet<Component> Awoken = new HashSet<Component>();
         internal static readonly HashSet<Component> Started = new HashSet<Component>();
-        static readonly List<(float at, Action action)> later = new List<(float, Action)>();
         internal static int Frame;
         internal static bool InFrame, Building;
-        // The script whose message, coroutine or Invoke is running.
+        // The script whose message or coroutine is running.
         internal static MonoBehaviour Current;
         internal static string PendingLevel;
         internal static AsyncOperation PendingAsync;
@@ -27,7 +26,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (var go in Objects.ToList()) go.destroyed = true;
-            Objects.Clear(); Awoken.Clear(); Started.Clear(); later.Clear();
+            Objects.Clear(); Awoken.Clear(); Started.Clear();
             Frame = 0; InFrame = false; PendingLevel = null; PendingAsync = null;
             SceneBuilders.Clear();
         }
@@ -144,7 +143,6 @@ namespace UnityEngine
             c.gameObject.components.Remove(c);
         }
 
-        internal static void Later(float delay, Action action) { later.Add((Time.time + delay, action)); }
 
         internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
@@ -196,7 +194,6 @@ namespace UnityEngine
                 case Coroutine other: return other.done;
                 case AsyncOperation op: return op.isDone;
                 case WWW www: return www.isDone;
-                case CustomYieldInstruction y: return !y.keepWaiting;
                 default: return true;
             }
         }
@@ -235,11 +232,8 @@ namespace UnityEngine
                 foreach (var c in Behaviours().ToList())
                     if (!Started.Contains(c) && c.isActiveAndEnabled && Started.Add(c)) Message(c, "Start");
                 Frame++;
-                Time.unscaledDeltaTime = dt;
                 Time.deltaTime = dt * Time.timeScale;
                 Time.time += Time.deltaTime;
-                Time.unscaledTime += dt;
-                Time.realtimeSinceStartup += dt;
                 if (Time.deltaTime > 0f)
                 {
                     foreach (var c in Behaviours().ToList()) if (Started.Contains(c) && c.isActiveAndEnabled) Message(c, "FixedUpdate");
@@ -248,18 +242,10 @@ namespace UnityEngine
                 foreach (var c in Behaviours().ToList()) if (Started.Contains(c) && c.isActiveAndEnabled) Message(c, "Update");
                 foreach (var mb in Behaviours().ToList())
                 {
-                    foreach (var inv in mb.invokes.ToList())
-                    {
-                        if (inv.at > Time.time || !mb.isActiveAndEnabled || !mb.invokes.Contains(inv)) continue;
-                        mb.invokes.Remove(inv);
-                        if (inv.repeat > 0f) mb.invokes.Add((inv.method, inv.at + inv.repeat, inv.repeat));
-                        Message(mb, inv.method);
-                    }
                     foreach (var co in mb.coroutines.ToList())
                         if (!co.done && co.resumeFrame <= Frame && Ready(co) && mb.gameObject.activeInHierarchy) Advance(co);
                 }
                 foreach (var c in Behaviours().ToList()) if (Started.Contains(c) && c.isActiveAndEnabled) Message(c, "LateUpdate");
-                foreach (var l in later.Where(l => l.at <= Time.time).ToList()) { later.Remove(l); l.action(); }
                 Input.EndFrame();
                 if (PendingAsync != null && PendingAsync.frame < Frame) { var op = PendingAsync; PendingAsync = null; LoadScene(op.level); op.isDone = true; op.progress = 1f; }
                 if (PendingLevel != null) { var level = PendingLevel; PendingLevel = null; LoadScene(level); }

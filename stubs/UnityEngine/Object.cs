@@ -13,7 +13,6 @@ namespace UnityEngine
         internal bool destroyed;
         public string name { get; set; } = "";
 
-        public int GetInstanceID() { return id; }
 
         public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
         public static bool operator ==(Object a, Object b)
@@ -27,24 +26,19 @@ namespace UnityEngine
         public override int GetHashCode() { return id; }
         public override string ToString() { return name; }
 
-        public static void Destroy(Object o) { Destroy(o, 0f); }
-        public static void Destroy(Object o, float delay)
+        public static void Destroy(Object o)
         {
             if (!o) return;
-            if (delay > 0f) { Engine.Later(delay, () => Destroy(o)); return; }
             if (o is GameObject go) Engine.DestroyObject(go);
             else if (o is Component c) Engine.DestroyComponent(c);
             else o.destroyed = true;
         }
-        public static void DestroyImmediate(Object o) { Destroy(o); }
         public static void DontDestroyOnLoad(Object o)
         {
             GameObject go = o is Component c ? c.gameObject : o as GameObject;
             if (go) go.transform.root.gameObject.keep = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
-        public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Clone(original, position, rotation); }
 

@@ -8,39 +8,15 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
     public class Rigidbody : Component
     {
-        internal Vector3 force, acceleration;
+        internal Vector3 force;
         public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
         public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;
-        public float mass { get; set; } = 1f;
-        public float drag { get; set; }
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
-        public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-        public void AddForce(Vector3 f, ForceMode mode)
-        {
-            if (isKinematic) return;
-            switch (mode)
-            {
-                case ForceMode.Force: force += f; break;
-                case ForceMode.Acceleration: acceleration += f; break;
-                case ForceMode.Impulse: velocity += f / mass; break;
-                default: velocity += f; break;
-            }
-        }
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+        // A force (unit mass) acts through the next physics step.
+        public void AddForce(Vector3 f) { if (!isKinematic) force += f; }
         public void AddRelativeForce(Vector3 f) { AddForce(transform.TransformDirection(f)); }
-        public void AddRelativeForce(Vector3 f, ForceMode mode) { AddForce(transform.TransformDirection(f), mode); }
-        public void AddTorque(Vector3 t) { if (!isKinematic) angularVelocity += t / mass; }
-        public void AddTorque(Vector3 t, ForceMode mode) { AddTorque(t); }
-        public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-        public void WakeUp() { }
-        public void MovePosition(Vector3 p) { transform.position = p; }
     }
 
     public class Collider : Component
@@ -79,14 +55,13 @@ namespace UnityEngine
         }
     }
 
-    public class MeshCollider : Collider { }
 
     public static class Physics
     {
-        public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+        static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        internal static void Reset() { touching.Clear(); gravity = new Vector3(0, -9.81f, 0); }
+        internal static void Reset() { touching.Clear(); }
 
         static IEnumerable<T> Live<T>() where T : Component
         {
@@ -107,13 +82,11 @@ namespace UnityEngine
                 foreach (var b in bodies)
                 {
                     if (b.destroyed || b.isKinematic) continue;
-                    if (b.velocity == Vector3.zero && b.force == Vector3.zero && b.acceleration == Vector3.zero) continue;
-                    var a = b.acceleration + b.force / b.mass + (b.useGravity ? gravity : Vector3.zero);
+                    if (b.velocity == Vector3.zero && b.force == Vector3.zero) continue;
+                    var a = b.force + gravity;
                     b.velocity += a * h;
-                    if (b.drag > 0f) b.velocity *= Math.Max(0f, 1f - b.drag * h);
                     b.transform.position += b.velocity * h;
-                    if (b.angularVelocity.sqrMagnitude > 0f) b.transform.Rotate(b.angularVelocity * (h * Mathf.Rad2Deg), Space.World);
-                    b.force = Vector3.zero; b.acceleration = Vector3.zero;   // a force added from here on acts in the next step
+                    b.force = Vector3.zero;   // a force added from here on acts in the next step
                 }
                 Triggers(seen);
             }

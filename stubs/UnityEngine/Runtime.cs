@@ -9,12 +9,7 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float unscaledTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
-        public static float realtimeSinceStartup { get; internal set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static int frameCount { get { return Engine.Frame; } }
     }
 
     public static class Random
@@ -23,7 +18,6 @@ namespace UnityEngine
         public static void InitState(int seed) { rng = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-        public static float value { get { return (float)rng.NextDouble(); } }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -42,17 +36,12 @@ namespace UnityEngine
     {
         internal static readonly List<Touch> touches = new List<Touch>();
         internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         public static int touchCount { get { return touches.Count; } }
         public static Touch GetTouch(int i) { return touches[i]; }
-        public static Touch[] touchesArray { get { return touches.ToArray(); } }
         public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
         public static bool GetKeyDown(string name) { return down.Contains(name.Length == 1 && char.IsDigit(name[0]) ? KeyCode.Alpha0 + (name[0] - '0') : (KeyCode)Enum.Parse(typeof(KeyCode), name, true)); }
-        public static bool GetKey(KeyCode k) { return held.Contains(k) || down.Contains(k); }
-        public static bool GetKeyUp(KeyCode k) { return false; }
         public static Vector3 mousePosition { get { return touches.Count > 0 ? (Vector3)touches[0].position : last; } }
         static Vector3 last;
-        public static bool GetMouseButton(int b) { return b == 0 && touches.Count > 0 && touches[0].phase != TouchPhase.Ended; }
         public static bool GetMouseButtonDown(int b) { return b == 0 && touches.Count > 0 && touches[0].phase == TouchPhase.Began; }
         public static bool GetMouseButtonUp(int b) { return b == 0 && touches.Count > 0 && touches[0].phase == TouchPhase.Ended; }
 
@@ -77,15 +66,12 @@ namespace UnityEngine
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, LinuxPlayer }
 
     public static class Application
     {
         public static string loadedLevelName { get; internal set; } = "";
         public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         internal static readonly List<string> opened = new List<string>();
-        internal static bool quit;
 
         // As in Unity the switch happens at the end of the frame; outside a frame, at the next one's end.
         public static void LoadLevel(string name) { Engine.PendingLevel = name; }
@@ -96,11 +82,9 @@ namespace UnityEngine
             return op;
         }
         public static void OpenURL(string url) { opened.Add(url); }
-        public static void Quit() { quit = true; }
     }
 
     public class YieldInstruction { }
-    public class CustomYieldInstruction : YieldInstruction { public virtual bool keepWaiting { get { return false; } } }
 
     public sealed class WaitForSeconds : YieldInstruction
     {
@@ -109,7 +93,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     public class AsyncOperation : YieldInstruction
     {
@@ -117,15 +100,12 @@ namespace UnityEngine
         internal int frame;
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public static class Debug
     {
-        internal static bool Quiet = true;
-        public static void Log(object message) { if (!Quiet) Console.WriteLine(message); }
-        public static void LogWarning(object message) { Log(message); }
-        public static void LogError(object message) { Log(message); }
+        // The game's log lines are not shown.
+        public static void Log(object message) { }
     }
 }
 

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentT;
@@ -16,9 +16,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
         public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
@@ -28,17 +25,6 @@ namespace UnityEngine
             parentT = p;
             p?.children.Add(this);
             if (worldPositionStays) { position = pos; rotation = rot; }
-        }
-
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (var part in path.Split('/'))
-            {
-                t = t.children.FirstOrDefault(c => c.gameObject.name == part);
-                if (t == null) return null;
-            }
-            return t;
         }
 
         Vector3 lossyScaleOf(Transform t) { return t == null ? Vector3.one : Vector3.Scale(lossyScaleOf(t.parentT), t.localScale); }
@@ -67,7 +53,6 @@ namespace UnityEngine
             return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
         }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
         public void LookAt(Transform target) { LookAt(target.position); }
         public void LookAt(Vector3 point) { rotation = Quaternion.LookRotation(point - position); }
@@ -77,23 +62,11 @@ namespace UnityEngine
         {
             if (space == Space.Self) Rotate(euler); else rotation = Quaternion.Euler(euler) * rotation;
         }
-        public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            var q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-        public void Translate(Vector3 t) { position += rotation * t; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 t, Space space) { if (space == Space.Self) Translate(t); else position += t; }
     }
 
     public enum Space { World, Self }
 
     public class RectTransform : Transform
     {
-        public Vector2 sizeDelta { get; set; }
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = value; } }
     }
 }
