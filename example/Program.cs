@@ -40,17 +40,20 @@ namespace Example
             scene.Countdown.StartGame();
             for (int i = 0; i < 60 * 5 && !scene.Round.StartBool; i++) scene.Step();
 
+            // Up to 10 s for the next ball, or the round's end.
+            void NextBall() { for (int i = 0; i < 60 * 10 && scene.Round.StartBool && !scene.ReadyToShoot; i++) scene.Step(); }
+
             int shot = 0;
             while (scene.Round.StartBool && shot < maxShots)
             {
-                for (int i = 0; i < 60 * 10 && scene.Round.StartBool && !scene.ReadyToShoot; i++) scene.Step();
+                NextBall();
                 scene.Step();
                 if (!scene.Round.StartBool) break;
                 var s = swipes[shot % swipes.Count];
                 int hits = scene.Round.TotalShootsHitted, score = scene.Round.ScoreInt;
                 scene.SwipeBy(s[0], s[1]);
                 shot++;
-                for (int i = 0; i < 60 * 10 && scene.Round.StartBool && !scene.ReadyToShoot; i++) scene.Step();
+                NextBall();
                 bool goal = scene.Round.TotalShootsHitted > hits;
                 print($"shot {shot} ({s[0]},{s[1]}): " + (goal ? $"goal +{scene.Round.ScoreInt - score}" : "miss"));
             }

@@ -31,6 +31,7 @@ public class Matchmaker : MonoBehaviour, RealTimeMultiplayerListener {
 	public MultiPlayer_Start MultiPlayer_Start_Script;
 
 	private int SentScoreInt;
+	private StartScript MatchRoundS;
 
 	const byte ChoiceMessage = 1;
 	const byte PointsMessage = 2;
@@ -111,10 +112,15 @@ public class Matchmaker : MonoBehaviour, RealTimeMultiplayerListener {
 
 	StartScript MatchRound()
 	{
+		if (MatchRoundS)
+		{
+			return MatchRoundS;
+		}
 		foreach (StartScript Round in FindObjectsOfType<StartScript>())
 		{
 			if (Round.MatchMakerGO == gameObject)
 			{
+				MatchRoundS = Round;
 				return Round;
 			}
 		}

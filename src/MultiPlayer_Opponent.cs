@@ -10,6 +10,10 @@ public class MultiPlayer_Opponent : MonoBehaviour {
 
 	void Update ()
 	{
+		if (Player2_GO)
+		{
+			return;
+		}
 		foreach (StartMultiPlayerGame MatchStart in FindObjectsOfType<StartMultiPlayerGame>())
 		{
 			if (MatchStart.MatchMakerGO == gameObject && MatchStart.PlayerGO2)
