@@ -424,16 +424,16 @@ public class ChampionGroups : MonoBehaviour {
 							PlayerPrefs.SetInt("KOStage4" + Team2.GetComponent<ClothScript>().FlagName, 1);
 							PlayerPrefs.SetInt("KOStage4Goals" + Team1.GetComponent<ClothScript>().FlagName, CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchMeGoals"));
 							PlayerPrefs.SetInt("KOStage4Goals" + Team2.GetComponent<ClothScript>().FlagName, CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchOpponentGoals"));
-							TeamsStage4Score[1].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchMeGoals").ToString();
-							TeamsStage4Score[0].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchOpponentGoals").ToString();
+							TeamsStage4Score[0].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchMeGoals").ToString();
+							TeamsStage4Score[1].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchOpponentGoals").ToString();
 						}
 						if (YourTeam == Team2) {
 							PlayerPrefs.SetInt("KOStage4" + Team1.GetComponent<ClothScript>().FlagName, 1);
 							PlayerPrefs.SetInt("KOStage4" + Team2.GetComponent<ClothScript>().FlagName, 0);
 							PlayerPrefs.SetInt("KOStage4Goals" + Team2.GetComponent<ClothScript>().FlagName, CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchMeGoals"));
 							PlayerPrefs.SetInt("KOStage4Goals" + Team1.GetComponent<ClothScript>().FlagName, CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchOpponentGoals"));
-							TeamsStage4Score[0].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchMeGoals").ToString();
-							TeamsStage4Score[1].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchOpponentGoals").ToString();
+							TeamsStage4Score[1].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchMeGoals").ToString();
+							TeamsStage4Score[0].text = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("LastMatchOpponentGoals").ToString();
 						}
 					}
 				}

@@ -94,7 +94,7 @@ public class PerkAndBoostScript : MonoBehaviour {
 	public void ClickOnPerks () {
 
 
-		GameObject Team = Resources.Load ("Cloth/Item" + ObscuredPrefs.GetInt ("Cloth").ToString ()) as GameObject;
+		GameObject Team = Resources.Load ("Cloth/Item" + ObscuredPrefs.GetInt (ChampionShipBool ? "YourCountry" : "Cloth").ToString ()) as GameObject;
 
 	
 

@@ -3,7 +3,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// HaveBoolTrue tells whether the chosen ball ("YourCurrentBall") is owned: its "SuperBall" flag
-/// is 1.
+/// is 1. The three free balls are owned from the start, as in the shop.
 /// </summary>
 public class SelectionBall : MonoBehaviour {
 
@@ -11,6 +11,10 @@ public class SelectionBall : MonoBehaviour {
 
 	void Start ()
 	{
+		ObscuredPrefs.SetInt("SuperBall0", 1);
+		ObscuredPrefs.SetInt("SuperBall1", 1);
+		ObscuredPrefs.SetInt("SuperBall2", 1);
+
 		CheckBall();
 	}
 

@@ -202,7 +202,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CalcMatchScalesTheStrongerTeamsGoalsAndWritesOnlyAPendingRound()
+        public void CalcMatchScalesTheStrongerTeamsGoalsWritesOnlyAPendingRoundAndLabelsALostFinal()
         {
             var groups = Add<ChampionGroups>();
             groups.StateCounter = 3;
@@ -220,6 +220,20 @@ namespace Tests
                 Assert.True(france > romania);                        // a 2:2 draw goes to France
                 Assert.Equal(1, PlayerPrefs.GetInt("KOStage1France"));
                 Assert.Equal(0, PlayerPrefs.GetInt("KOStage1Romania"));
+            }
+
+            // The final lost 0:2 against Italy, France first and second in the pair: each label
+            // under a team shows that team's goals.
+            groups = Groups();
+            groups.StateCounter = 6;
+            groups.YourTeam = Teams[0];
+            ObscuredPrefs.SetInt("LastMatchOpponentGoals", 2);
+            foreach (var pair in new[] { new[] { 0, 17 }, new[] { 17, 0 } })
+            {
+                groups.TeamsStage4 = pair.Select(i => Teams[i]).ToList();
+                groups.Stage4Func();
+                Assert.Equal(pair.Select(i => i == 0 ? "0" : "2"), Scores(groups, 4).Select(t => t.text));
+                Assert.Equal(2, PlayerPrefs.GetInt("KOStage4GoalsItaly"));
             }
         }
 

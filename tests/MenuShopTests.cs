@@ -179,16 +179,23 @@ namespace Tests
             Assert.Equal("Balls/Ball2", screen.ChangeBallMaterial.mainTexture.name);
         }
 
-        [Fact]
-        public void TheLevelLoadsOnlyForAnOwnedBallAndShowsTheLoadingScreen()
+        // The selection scene's Play button: its loader with the ball check and the loading screen.
+        static LoadLevel BallCheck(out ShowGameObject show)
         {
-            ObscuredPrefs.SetInt("YourCurrentBall", 3);
             var load = Add<LoadLevel>();
-            var show = Add<ShowGameObject>(load.gameObject);
+            show = Add<ShowGameObject>(load.gameObject);
             show.ShowGameObjectGO = new[] { Obj("loading", false) }; show.HideGameObjectsGO = new[] { Obj("menu"), null };
             load.SelectionBallGO = Add<SelectionBall>().gameObject;
             load.SpecialPayerGO = Obj("special", false);
             Host.Step();
+            return load;
+        }
+
+        [Fact]
+        public void TheLevelLoadsOnlyForAnOwnedBallAndShowsTheLoadingScreen()
+        {
+            ObscuredPrefs.SetInt("YourCurrentBall", 3);
+            var load = BallCheck(out var show);
 
             load.LoadLevelCheckBall();
             Host.Run(0.1f);
@@ -205,6 +212,12 @@ namespace Tests
             load.LoadLevelCheckBall();
             Assert.True(show.ShowGameObjectGO[0].activeSelf);
             Assert.False(show.HideGameObjectsGO[0].activeSelf);
+            Host.Run(0.1f);
+            Assert.Equal("Level1", Application.loadedLevelName);
+
+            Host.Reset();                                       // a new player, the shop never opened: free ball 0
+            ObscuredPrefs.SetInt("YourCurrentBall", 0);
+            BallCheck(out show).LoadLevelCheckBall();
             Host.Run(0.1f);
             Assert.Equal("Level1", Application.loadedLevelName);
         }
@@ -248,6 +261,13 @@ namespace Tests
             Assert.Equal(1, ObscuredPrefs.GetInt("UsedBoosts"));
             Assert.Equal(0, ObscuredPrefs.GetInt("Boosts"));
             Assert.Equal("MULTIPLIER:X11", p.MultiplierText.text);
+
+            p.ChampionShipBool = true;                          // the championship panel, the kit's team at its cap
+            ObscuredPrefs.SetInt("YourCountry", 1);             // Romania, multiplier 1
+            ObscuredPrefs.SetInt("PerksRomania", 7);
+            for (int i = 0; i < 4; i++) p.ClickOnPerks();
+            Assert.Equal(9, ObscuredPrefs.GetInt("PerksRomania"));
+            Assert.Equal(2, ObscuredPrefs.GetInt("Perks"));
         }
 
         LoadLevel Loader()
