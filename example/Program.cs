@@ -40,11 +40,14 @@ namespace Example
             scene.Countdown.StartGame();
             for (int i = 0; i < 60 * 5 && !scene.Round.StartBool; i++) scene.Step();
 
+            // Ice time after a streak stops the clock while its effect shows; it is no round's end.
+            var ice = scene.Round.IceTimeGO.GetComponent<IceTimeScript>().IceEffectGO;
+            bool On() => scene.Round.StartBool || ice.activeSelf;
             // Up to 10 s for the next ball, or the round's end.
-            void NextBall() { for (int i = 0; i < 60 * 10 && scene.Round.StartBool && !scene.ReadyToShoot; i++) scene.Step(); }
+            void NextBall() { for (int i = 0; i < 60 * 10 && On() && !scene.ReadyToShoot; i++) scene.Step(); }
 
             int shot = 0;
-            while (scene.Round.StartBool && shot < maxShots)
+            while (On() && shot < maxShots)
             {
                 NextBall();
                 scene.Step();

@@ -122,6 +122,27 @@ namespace Tests
             Assert.Contains("ExtraBallAnimation", round.ExtraBallImage.GetComponent<Animator>().Played);
         }
 
+        // Records the clock on each frame the ice effect shows.
+        class IceWatch : MonoBehaviour { public StartScript Round; public readonly List<float> Clock = new List<float>(); void Update() { Clock.Add(Round.Timer); } }
+
+        [Fact]
+        public void FiveCleanGoalsOnTheClockStopItForTheIceTimeAndTheRoundGoesOn()
+        {
+            var scene = Level(1);
+            scene.Round.Timer = 25f;
+            var watch = scene.Round.IceTimeGO.GetComponent<IceTimeScript>().IceEffectGO.AddComponent<IceWatch>();
+            watch.Round = scene.Round;
+            var shots = new List<string>();
+
+            Assert.True(Program.Play(scene, new List<float[]> { new[] { 0f, 600f } }, shots.Add));
+
+            Assert.True(watch.Clock.Count > 60);                    // shown for its seconds, on the clock stopped
+            Assert.All(watch.Clock, t => Assert.Equal(watch.Clock[0], t));
+            Assert.True(scene.Round.Timer < watch.Clock[0]);        // and running again after it
+            Assert.True(shots.Count > 5);
+            Assert.True(scene.Board.gameObject.activeSelf);
+        }
+
         [Fact]
         public void TheRoundEndsOnTimeAndOnBalls()
         {
