@@ -20,7 +20,7 @@ public class AndroidID : MonoBehaviour
 	int counter = 0; 
 	private string vergleich;
 	public List<string> PlayerPrefStrings = new List<string>();
-	private string PlayerDLString;
+	private string PlayerDLString = string.Empty;
 
 	void Awake()
 	{
@@ -37,7 +37,6 @@ public class AndroidID : MonoBehaviour
 			if( ObscuredPrefs.GetInt("FirstTimeUpload") == 0 )
 			{
 				FirstTime();
-				ObscuredPrefs.SetInt("FirstTimeUpload", 1);
 			}
 			else
 			{
@@ -98,6 +97,7 @@ public class AndroidID : MonoBehaviour
 			yield return w;
 			if (w.error == null)
 			{
+				ObscuredPrefs.SetInt("FirstTimeUpload", 1);
 				string vergleich = w.text;
 
 				Debug.Log(vergleich);

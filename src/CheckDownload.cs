@@ -73,10 +73,13 @@ public class CheckDownload : MonoBehaviour {
 	}
 	public void ClickOnDownload()
 	{
+		// Only the first click starts the payout; later ones just open the store page.
+		if (ObscuredPrefs.GetInt("GetReward") == 0) {
 		StartCoroutine(DelayReward());
 		// Written right after the coroutine reaches its wait, so 1 is stored until the delayed
 		// payout replaces it with 2.
 		ObscuredPrefs.SetInt("GetReward", 1);
+		}
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.example_game");
 	}
 	IEnumerator DownloadFunc(WWW w1)

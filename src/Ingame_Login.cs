@@ -92,13 +92,15 @@ public class Ingame_Login : MonoBehaviour {
 					
 					
 					Texture2D Get_Image=Social.localUser.image;
-					// Unlike the per-frame path, this assumes the image is already present and
-					// does not check it for null.
+					// The image can still be null right after sign-in; the per-frame path sets it
+					// once it arrives.
+					if(Get_Image!=null){
 					G_Play_Image.sprite=Sprite.Create(Get_Image, new Rect(0, 0, Get_Image.width, Get_Image.height), new Vector2(0.5f, 0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color=Color.white;
 					
 					G_Play_Image3.sprite=G_Play_Image.sprite;
+					}
 
 
 			
@@ -151,6 +153,7 @@ public class Ingame_Login : MonoBehaviour {
 					yield return www;
 					
 					MyAvatar = www.texture;
+					www.Dispose();
 					
 					
 					
@@ -215,11 +218,13 @@ public class Ingame_Login : MonoBehaviour {
 
 					
 					Texture2D Get_Image=Social.localUser.image;
+					if(Get_Image!=null){
 					G_Play_Image.sprite=Sprite.Create(Get_Image, new Rect(0, 0, Get_Image.width, Get_Image.height), new Vector2(0.5f, 0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color=Color.white;
 					
 					G_Play_Image3.sprite=G_Play_Image.sprite;
+					}
 					
 					
 					Authenticate();

@@ -181,8 +181,8 @@ public class MainGui : MonoBehaviour {
 					}
 				});
 			}
-			// Both remaining reports use the same id and do not increment "AllAchievements", so
-			// they never count toward the threshold of 12.
+			// The two remaining reports do not increment "AllAchievements", so they never count
+			// toward the threshold of 12.
 			if(ObscuredPrefs.GetInt("WonChampionchip")==1) {
 				Social.ReportProgress("CgkIuMSRsLUFEAIQDQ", 100.0f, (bool success2) => {
 					if(success2) {
@@ -194,9 +194,9 @@ public class MainGui : MonoBehaviour {
 			// finished target mode, 3 arcade and 3 expert. Because the callbacks are asynchronous,
 			// increments from this pass may not be counted yet.
 			if(ObscuredPrefs.GetInt("AllAchievements")>=12) {
-				Social.ReportProgress("CgkIuMSRsLUFEAIQDQ", 100.0f, (bool success2) => {
+				Social.ReportProgress("CgkIuMSRsLUFEAIQDg", 100.0f, (bool success2) => {
 					if(success2) {
-						ObscuredPrefs.SetInt("CgkIuMSRsLUFEAIQDQ",1);
+						ObscuredPrefs.SetInt("CgkIuMSRsLUFEAIQDg",1);
 					}
 				});
 			}
@@ -211,9 +211,11 @@ public class MainGui : MonoBehaviour {
 		Social.localUser.Authenticate((bool success) => {
 			if(success) {
 				var PlayImage = Social.localUser.image;
+				if(PlayImage!=null) {
 				G_Play_Image.sprite=Sprite.Create(PlayImage,new Rect(0,0,PlayImage.width,PlayImage.height),new Vector2(0.5f, 0.5f));
 				G_Play_Image.gameObject.SetActive(true);
 				G_Play_Image.color =Color.white;
+				}
 				LoggedIN =true;
 				once=true;
 				LoadLeveGO.GetComponent<LoadLevel>().Connected_Bool=true;
@@ -285,6 +287,7 @@ public class MainGui : MonoBehaviour {
 					WWW www = new WWW(Avatar_URL);
 					yield return www;
 					MyAvatar =www.texture;
+					www.Dispose();
 					G_Play_Image.sprite=Sprite.Create(MyAvatar,new Rect(0,0,MyAvatar.width,MyAvatar.height),new Vector2(0.5f, 0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color=Color.white;
@@ -332,9 +335,11 @@ public class MainGui : MonoBehaviour {
 			Social.localUser.Authenticate((bool success) => {
 				if(success) {
 					var PlayImage = Social.localUser.image;
+					if(PlayImage!=null) {
 					G_Play_Image.sprite=Sprite.Create(PlayImage,new Rect(0,0,PlayImage.width,PlayImage.height),new Vector2(0.5f, 0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color =Color.white;
+					}
 					
 					Authenticate ();
 					LoggedIN =true;

@@ -54,6 +54,7 @@ public class MyBannerAds : MonoBehaviour {
         if (NoCommercial == 0)
         {
             string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+            if (FullScreenVideointerstitial != null) FullScreenVideointerstitial.Destroy();
             FullScreenVideointerstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
             GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
             FullScreenVideointerstitial.LoadAd(request);
@@ -99,8 +100,9 @@ public class MyBannerAds : MonoBehaviour {
         {
             string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 
-            // Each call replaces the static banner reference with a new smart-size banner at the
-            // top of the screen.
+            // Each call destroys the old banner and replaces the static banner reference with a new
+            // smart-size banner at the top of the screen.
+            if (bannerView != null) bannerView.Destroy();
             bannerView = new GoogleMobileAds.Api.BannerView(adUnitId, GoogleMobileAds.Api.AdSize.SmartBanner, GoogleMobileAds.Api.AdPosition.Top);
             GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder()
                 .SetGender(GoogleMobileAds.Api.Gender.Male)

@@ -31,7 +31,7 @@ namespace StandIn
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Application.opened.Clear();
             PlayGamesPlatform.Reset();
-            PlayGamesPlatform.SignInSucceeds = true; PlayGamesPlatform.ImageUrl = null;
+            PlayGamesPlatform.SignInSucceeds = true; PlayGamesPlatform.ImageUrl = null; PlayGamesPlatform.ImageLoaded = true;
             Ads.Log.Clear();
             WWW.Redirects.Clear();
             WWW.Redirects["203.0.113.10"] = "127.0.0.1:8016";
@@ -71,6 +71,8 @@ namespace StandIn
         // The Play Games service: whether sign-in succeeds, the player's name and avatar address.
         public static bool SignInSucceeds { set { PlayGamesPlatform.SignInSucceeds = value; } }
         public static string PlayerImageUrl { set { PlayGamesPlatform.ImageUrl = value; } }
+        // Whether the signed-in player's avatar image has loaded yet (until then it answers null).
+        public static bool AvatarLoaded { set { PlayGamesPlatform.ImageLoaded = value; } }
         public static string DeviceId { set { AndroidJavaObject.DeviceId = value; } }
 
         // Sends requests for a server address the code names to another (host:port) instead.

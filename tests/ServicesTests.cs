@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GoogleMobileAds.Api;
 using GooglePlayGames;
@@ -79,6 +80,7 @@ namespace Tests
 			Assert.Equal(0, PlayGamesPlatform.Instance.AchievementsUIShown + PlayGamesPlatform.Instance.LeaderboardUIShown);
 
 			Host.SignInSucceeds = true;
+			Host.AvatarLoaded = false;
 			gui.Login2();
 			Assert.True(gui.LoggedIN);
 			Assert.True(load.Connected_Bool);
@@ -107,13 +109,15 @@ namespace Tests
 			Assert.Equal(11, ObscuredPrefs.GetInt("AllAchievements"));
 			Assert.Equal(1, PlayGamesPlatform.Instance.AchievementsUIShown);
 
-			// The last tier reached on a later visit completes the twelve.
+			// The last tier reached on a later visit completes the twelve; the championship won has
+			// an achievement of its own.
 			ObscuredPrefs.SetInt("HighscoreExpert", 50000);
+			ObscuredPrefs.SetInt("WonChampionchip", 1);
 			PlayGamesPlatform.Instance.Achievements.Clear();
 			var again = Menu();
 			Host.Step();
 			again.ShowAchivements();
-			Assert.Equal(new[] { "DA", "DQ" }, Reported());
+			Assert.Equal(new[] { "DA", "DQ", "Dg" }, Reported());
 			Assert.Equal(12, ObscuredPrefs.GetInt("AllAchievements"));
 			Assert.All(Tiers, t => Assert.Equal(1, ObscuredPrefs.GetInt("CgkIuMSRsLUFEAIQ" + t)));
 		}
@@ -161,8 +165,12 @@ namespace Tests
 			Assert.False(login.LoggedIN);
 
 			Host.SignInSucceeds = true;
+			Host.AvatarLoaded = false;              // the avatar comes a frame after the sign-in
 			Host.Step();
 			Assert.True(login.LoggedIN);
+			Assert.False(login.G_Play_Image.gameObject.activeSelf);
+			Host.AvatarLoaded = true;
+			Host.Step();
 			Assert.Equal("Local Player", login.PlayerName_Text.text);
 			Assert.Equal("Local Player", login.PlayerScoreBoard_Text.text);
 			Assert.True(login.G_Play_Image.gameObject.activeSelf);
@@ -172,6 +180,11 @@ namespace Tests
 			Host.SignInSucceeds = false;
 			Host.Step();
 			Assert.False(login.LoggedIN);
+
+			Host.SignInSucceeds = true;
+			Host.AvatarLoaded = false;
+			login.ReLogin();
+			Assert.True(login.LoggedIN);
 		}
 
 		[Fact]
@@ -207,13 +220,13 @@ namespace Tests
 
 		static readonly List<string> Keys = new List<string> { "Gold", "HighscoreArcade", "ProVersionBool" };
 
-		static AndroidID Backup(bool fullVersion = false)
+		static AndroidID Backup(bool fullVersion = false, float seconds = 0.1f)
 		{
 			var backup = Add<AndroidID>();
 			backup.PlayerPrefStrings = Keys;
 			backup.FullVersionBool = fullVersion;
 			backup.FullVersionGO = Obj("fullVersion", false);
-			Host.Run(0.1f);                         // insert, download and update, a frame each
+			Host.Run(seconds);                      // insert, download and update, a frame each
 			return backup;
 		}
 
@@ -243,8 +256,23 @@ namespace Tests
 			ObscuredPrefs.SetInt("Gold", 300);
 			Assert.False(Backup(true).FullVersionGO.activeSelf);
 			Assert.Equal(300, ObscuredPrefs.GetInt("Gold"));
+			Assert.Equal(0, ObscuredPrefs.GetInt("FirstTimeUpload"));
+
+			// Registered, then the server goes down before the download: the full version's bonus
+			// is still paid. Made during a frame, the backup asks for the download a frame later.
+			var server = Host.StartProgressServer();
+			AndroidID backup = null;
+			Add<Later>().Act = () => backup = Backup(true, 0f);
+			Host.Step();
+			SpinWait.SpinUntil(() => server.Progress.ContainsKey("device-1"));
+			server.Dispose();
+			Host.Run(0.1f);
+			Assert.True(backup.FullVersionGO.activeSelf);
+			Assert.Equal(500, ObscuredPrefs.GetInt("Gold"));
 			Assert.Equal(1, ObscuredPrefs.GetInt("FirstTimeUpload"));
 		}
+
+		class Later : MonoBehaviour { public Action Act; void Update() { Act?.Invoke(); Act = null; } }
 
 		[Theory]
 		[InlineData(true, 0, true)]
@@ -293,7 +321,8 @@ namespace Tests
 		{
 			var promo = Promotion();
 			promo.ClickOnDownload();
-			Assert.Single(Host.OpenedUrls);
+			promo.ClickOnDownload();                // a second tap before the payment
+			Assert.Equal(2, Host.OpenedUrls.Count);
 			Assert.Equal(1, ObscuredPrefs.GetInt("GetReward"));
 			Host.Run(1.2f);
 			Assert.Equal(0, ObscuredPrefs.GetInt("Gold"));
@@ -301,6 +330,8 @@ namespace Tests
 			Assert.Equal(1000, ObscuredPrefs.GetInt("Gold"));
 			Assert.True(promo.ShowRewardBannerGO.activeSelf);
 			Assert.Equal(2, ObscuredPrefs.GetInt("GetReward"));
+			promo.ClickOnDownload();                // and one after it
+			Host.Run(1.3f);
 
 			Assert.DoesNotContain(Enumerable.Range(1, 8), _ => Promotion().ShowDownloadBannerGO.activeSelf);
 			Assert.Equal(1000, ObscuredPrefs.GetInt("Gold"));

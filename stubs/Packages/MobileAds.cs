@@ -37,6 +37,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { Ads.Log.Add("banner load " + unit); }
         public void Show() { Ads.Log.Add("banner show"); }
         public void Hide() { Ads.Log.Add("banner hide"); }
+        public void Destroy() { }
     }
 
     public class InterstitialAd
@@ -45,5 +46,6 @@ namespace GoogleMobileAds.Api
         public InterstitialAd(string adUnitId) { unit = adUnitId; }
         public void LoadAd(AdRequest request) { Ads.Log.Add("interstitial load " + unit); }
         public void Show() { Ads.Log.Add("interstitial show"); }
+        public void Destroy() { }
     }
 }

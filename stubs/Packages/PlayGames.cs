@@ -122,7 +122,7 @@ namespace GooglePlayGames
         public bool authenticated { get { return signedIn; } }
         public string userName { get { return signedIn ? PlayGamesPlatform.PlayerName : ""; } }
         public string id { get { return signedIn ? "local_player" : ""; } }
-        public Texture2D image { get { return signedIn ? new Texture2D(96, 96) { name = "avatar" } : null; } }
+        public Texture2D image { get { return signedIn && PlayGamesPlatform.ImageLoaded ? new Texture2D(96, 96) { name = "avatar" } : null; } }
         public void Authenticate(Action<bool> callback)
         {
             signedIn = PlayGamesPlatform.SignInSucceeds;
@@ -136,6 +136,7 @@ namespace GooglePlayGames
         internal static bool SignInSucceeds = true;
         internal static string PlayerName = "Local Player";
         internal static string ImageUrl;
+        internal static bool ImageLoaded = true;
         readonly RealTimeClient realTime = new RealTimeClient();
         readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
         public readonly Dictionary<string, double> Achievements = new Dictionary<string, double>();
