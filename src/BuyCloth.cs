@@ -35,6 +35,7 @@ public class BuyCloth : MonoBehaviour {
 		if( AvaibleCloth.Count > 0 )
 		{
 			ChangeBallMaterial.SetTexture("_MainTex", Resources.Load("Cloth/" + AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().ClothName) as Texture);
+			Gold_Price_Text.text = AvaibleCloth[Cloth_Int].GetComponent<ClothScript>().Price.ToString();
 			AccuarcyText.text =  "Accuracy: " + AvaibleCloth[0].GetComponent<ClothScript>().Accuracy.ToString() + "%";
 			ExtraMultiplierText.text = "Multiplier: x" + AvaibleCloth[0].GetComponent<ClothScript>().ExtraMultiplier.ToString();
 		}

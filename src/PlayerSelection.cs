@@ -65,6 +65,17 @@ public class PlayerSelection : MonoBehaviour {
 			AllAvaibleChars.Add (SpecialPlayersL [i]);
 		}
 
+		// Only cloth whose Store flag is 1 joins the cycle, so the flags set above guarantee
+		// these entries are always present.
+		for (int i = 0; i < AllTeamsItems.Count; i++) {
+
+			if (ObscuredPrefs.GetInt (AllTeamsItems [i].GetComponent<ClothScript> ().ClothName + "Store") == 1) {
+				AllAvaibleCloth.Add (AllTeamsItems [i]);
+			}
+		}
+
+		ClothCounter = AllAvaibleCloth.IndexOf (AllTeamsItems [ObscuredPrefs.GetInt ("Cloth")]);
+
 		if (!MainMenuBool) {
 
 
@@ -78,18 +89,6 @@ public class PlayerSelection : MonoBehaviour {
 			for (int i = 0; i < AllAvaibleChars.Count; i++) {
 				AllAvaibleChars [i].SetActive (false);
 			}
-
-
-			// Only cloth whose Store flag is 1 joins the cycle, so the flags set above guarantee
-			// these entries are always present.
-			for (int i = 0; i < AllTeamsItems.Count; i++) {
-
-				if (ObscuredPrefs.GetInt (AllTeamsItems [i].GetComponent<ClothScript> ().ClothName + "Store") == 1) {
-					AllAvaibleCloth.Add (AllTeamsItems [i]);
-				}
-			}
-
-			ClothCounter = AllAvaibleCloth.IndexOf (AllTeamsItems [ObscuredPrefs.GetInt ("Cloth")]);
 
 
 
@@ -115,7 +114,7 @@ public class PlayerSelection : MonoBehaviour {
 
 		} else {
 
-			int YourPlayerInt = ObscuredPrefs.GetInt ("YourPlayer");
+			NewPlayer_Int = ObscuredPrefs.GetInt ("YourPlayer");
 
 		}
 

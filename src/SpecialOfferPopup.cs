@@ -23,13 +23,14 @@ public class SpecialOfferPopup : MonoBehaviour
     public int SwipeInt;
 
     /// <summary>
-    /// Lists the offers whose pref is 0 and shows the first. PopupInt is not cleared first, so it
-    /// keeps adding to the count left by Start.
+    /// Lists the offers whose pref is 0 and shows the first.
     /// </summary>
     public void StartSpecial()
     {
         NewAvaibleSpecialOfferBorders.Clear();
         AvaibleSpecialOffersID.Clear();
+        PopupInt = 0;
+        SwipeInt = 0;
 
         for(int Count = 0; Count < SpecialOffersObscuredPrefs.Count; Count++)
         {
@@ -42,7 +43,7 @@ public class SpecialOfferPopup : MonoBehaviour
             }
         }
 
-        // The first available border is shown only when PopupInt is positive, and that assumes the
+        // The first available border is shown only when PopupInt is positive, that is when the
         // rebuilt list is not empty.
         if(PopupInt > 0)
         {
@@ -78,7 +79,7 @@ public class SpecialOfferPopup : MonoBehaviour
 	}
 
 
-    void OnApplicationExit()
+    void OnApplicationQuit()
     {
         ObscuredPrefs.SetInt("SpecialOfferBorder", 0);
     }
@@ -99,6 +100,7 @@ public class SpecialOfferPopup : MonoBehaviour
 
         // Reset here so AvaibleSpecialOffersID holds 1..n for the n offers found.
         PopupInt = 0;
+        SwipeInt = 0;
 
         for(int Count = 0; Count < SpecialOffersObscuredPrefs.Count; Count++)
         {

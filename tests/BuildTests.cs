@@ -27,6 +27,7 @@ namespace Tests
             var shop = Shop();
 
             var kit = shop.AvaibleCloth[0].GetComponent<ClothScript>();
+            Assert.Equal(kit.Price.ToString(), shop.Gold_Price_Text.text);
             shop.BuyClothFunc();
 
             Assert.Equal(10000 - kit.Price, ObscuredPrefs.GetInt("Gold"));

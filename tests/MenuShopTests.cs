@@ -62,6 +62,13 @@ namespace Tests
 
             sel.SwipeLeft();
             Assert.Equal(15, ObscuredPrefs.GetInt("Cloth"));
+
+            var menu = Selection();                            // the main menu's player: the saved player and kit
+            menu.MainMenuBool = true;
+            Host.Step();
+            Assert.Equal(1, ObscuredPrefs.GetInt("YourPlayer"));
+            Assert.Equal(15, ObscuredPrefs.GetInt("Cloth"));
+            Assert.Equal("Cloth/Cloth4", Tex(menu.PlayerMesh, 0));
         }
 
         [Fact]

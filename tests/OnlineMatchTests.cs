@@ -165,7 +165,7 @@ namespace Tests
                 Host.Touch(TouchPhase.Moved, from + new Vector2(dx / 2, 0)); Host.Step();
                 Host.Touch(TouchPhase.Ended, from + new Vector2(dx, 0)); Host.Step();
             }
-            foreach (var fee in new[] { 25, 100, 250, 250 }) { Swipe(-400); Assert.Equal(fee, ObscuredPrefs.GetInt("EntyFee")); }
+            foreach (var (fee, clip) in new[] { (25, "Swipe1_2"), (100, "Swipe2_3"), (250, "Swipe3_4"), (250, "Swipe3_4") }) { Swipe(-400); Assert.Equal(fee, ObscuredPrefs.GetInt("EntyFee")); Assert.Equal(clip, ui.UIAnim.CurrentState); }
             Swipe(400);
             Assert.Equal(100, ObscuredPrefs.GetInt("EntyFee"));
             Assert.Equal("Swipe4_3", ui.UIAnim.CurrentState);

@@ -354,19 +354,28 @@ namespace Tests
 			Assert.Equal(new[] { 0 }, Shown());
 			popup.SwapLeft();
 			Assert.Equal(new[] { 2 }, Shown());
+			popup.ReShowIt();                                   // back on the first offer
+			popup.SwapLeft();
+			Assert.Equal(new[] { 2 }, Shown());
 
 			ObscuredPrefs.SetInt("Offer0", 1);
 			popup.ReShowIt();
 			Assert.Equal(new[] { 2 }, Shown());
 			Assert.False(popup.BtnLeftGO.activeSelf || popup.BtnRightGO.activeSelf);
+			var later = Add<SpecialOfferPopup>();               // counts the offer left on its start
+			later.SpecialOffersObscuredPrefs = popup.SpecialOffersObscuredPrefs;
+			later.ALlSpecialOfferGOBorder = popup.ALlSpecialOfferGOBorder;
+			Host.Step();
 			ObscuredPrefs.SetInt("Offer2", 1);
 			popup.ReShowIt();
 			Assert.False(popup.gameObject.activeSelf || popup.BorderGameObject.activeSelf || popup.ALlSpecialOfferGOBorder.activeSelf);
-
-			var later = Add<SpecialOfferPopup>();
-			later.SpecialOffersObscuredPrefs = popup.SpecialOffersObscuredPrefs;
-			Host.Step();
+			later.StartSpecial();                               // all claimed since
 			Assert.False(later.gameObject.activeSelf);
+
+			var last = Add<SpecialOfferPopup>();
+			last.SpecialOffersObscuredPrefs = popup.SpecialOffersObscuredPrefs;
+			Host.Step();
+			Assert.False(last.gameObject.activeSelf);
 		}
 
 		[Theory]
