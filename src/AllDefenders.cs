@@ -130,7 +130,7 @@ public class AllDefenders : MonoBehaviour {
 			
 			if(DefenderLevelInt >=3)
 			{
-				int RndDefAttack = Random.Range(0, AllDefendersAttack.Count-1);
+				int RndDefAttack = Random.Range(0, AllDefendersAttack.Count);
 				AllDefendersAttack[RndDefAttack].SetActive(true);
 				// Cast before dividing, so level 6 gives 1.5 rather than 1.
 				AllDefendersAttack[RndDefAttack].GetComponent<DefendersScript>().DefTimer = (float)DefenderLevelInt/4;

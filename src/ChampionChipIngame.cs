@@ -64,11 +64,11 @@ public class ChampionChipIngame : MonoBehaviour {
 			{
 				HitScore = 10;
 			}
-			if(HitPointsRnd > 333f && HitPointsRnd < 666f)
+			if(HitPointsRnd >= 333f && HitPointsRnd < 666f)
 			{
 				HitScore = 20;
 			}
-			if(HitPointsRnd > 666f)
+			if(HitPointsRnd >= 666f)
 			{
 				HitScore = 30;
 			}

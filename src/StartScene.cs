@@ -118,7 +118,7 @@ public class StartScene : MonoBehaviour
 
         StartCounterImage.gameObject.SetActive(false);
         
-        MainCamGO.GetComponent<Animator>().enabled = false;
+        IngameCamGO.GetComponent<Animator>().enabled = false;
 
         GameLogicGO.GetComponent<StartScript>().StartGame2();
         

@@ -155,12 +155,23 @@ public class StartScript : MonoBehaviour
 	public GameObject AllDefendersGO;
 	public GameObject ExtraTimeGO;
 	/// <summary>
-	/// Puts a random skin and the given team's cloth on every defender, and shows one random hair
-	/// per hair list. Each of the five hair lists needs at least 25 entries, because the index
-	/// comes from Random.Range(0, 25).
+	/// Puts a random skin and the given team's cloth (the next team's if it is the player's own
+	/// kit) on every defender, and shows one random hair per hair list. Each of the five hair lists
+	/// needs at least 25 entries, because the index comes from Random.Range(0, 25).
 	/// </summary>
 	public void CreateTeam(int TeamInteger, bool MultiPlayerBool)
 	{
+		if (!MultiPlayerBool)
+		{
+			if (ObscuredPrefs.GetInt("Cloth") == TeamInteger)
+			{
+				TeamInteger++;
+				if (TeamInteger > 23)
+				{
+					TeamInteger = 0;
+				}
+			}
+		}
 		for (var i = 0; i < DefenderMeshes.Length; i++)
 		{
 			// The int overload of Random.Range excludes its upper bound, so the skin index is
@@ -193,17 +204,6 @@ public class StartScript : MonoBehaviour
 		DefenderHairs5[RandomHead].SetActive(true);
 		ColorSwitchFunc();
 		DefenderHairs5[RandomHead].GetComponent<Renderer>().materials[0].SetColor("_Color", HairColorSetup);
-		if (!MultiPlayerBool)
-		{
-			if (ObscuredPrefs.GetInt("Cloth") == TeamInteger)
-			{
-				TeamInteger++;
-				if (TeamInteger > 23)
-				{
-					TeamInteger = 0;
-				}
-			}
-		}
 	}
 
 	/// <summary>
@@ -880,7 +880,7 @@ public class StartScript : MonoBehaviour
 						GetComponent<AllDefenders>().DefenderLevelInt = GoalKeeperLevel - 1;
 						GoalKeeperLevel_Text.text = GoalKeeperLevel.ToString();
 						gameObject.GetComponent<GoalKeeperLevelUp>().LevelGoalKeeperUp2(GoalKeeperLevel);
-						GetComponent<ObsticlesScript>().ObistclesLevel = GoalKeeperLevel;
+						GetComponent<ObsticlesScript>().ObistclesLevel = GoalKeeperLevel - 1;
 					}
 				}
 			}
@@ -1114,9 +1114,9 @@ public class StartScript : MonoBehaviour
 					TargetScoreEnd_Banner.SetActive(true);
 					TargetScoreEnd_Banner_Score_Text.text = ScoreInt.ToString();
 
-					// Example with 10 shots, 8 hits and score 3000: Percentage = 125, and
-					// Calculation = (8·50·125 + 300) / 100 = 503 experience.
-					float Percentage = (float)TotalShootsStarted / (float)TotalShootsHitted;
+					// Example with 10 shots, 8 hits and score 3000: Percentage = 80, and
+					// Calculation = (8·50·80 + 300) / 100 = 323 experience.
+					float Percentage = (float)TotalShootsHitted / (float)TotalShootsStarted;
 					Percentage = Percentage * 100;
 					int Calculation = (int)((TotalShootsHitted * 50 * Percentage + ScoreInt / 10) / 100);
 

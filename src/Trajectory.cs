@@ -32,10 +32,10 @@ public class Trajectory : MonoBehaviour
         Gravity = 9.81f;
         time = 1;
 
-        // Mathf.Cos and Mathf.Sin take radians, so ShootAngle is read as radians here, while
-        // ShootBall uses it as degrees in eulerAngles.
-        xt = speed * time * Mathf.Cos( ShootAngle); 
-        yt = speed * time * Mathf.Sin( ShootAngle) - ( Gravity / 2 * time* time); 
+        // ShootAngle is in degrees, as ShootBall uses it in eulerAngles; Mathf.Cos and Mathf.Sin
+        // take radians.
+        xt = speed * time * Mathf.Cos( ShootAngle * Mathf.Deg2Rad); 
+        yt = speed * time * Mathf.Sin( ShootAngle * Mathf.Deg2Rad) - ( Gravity / 2 * time* time); 
         // Float division, so yt of 0 gives infinity instead of an exception.
         rt = xt / yt;
 
@@ -44,16 +44,16 @@ public class Trajectory : MonoBehaviour
         // -19.62.
         for (int i = 0; i < 20; i++)
         {
-            xt = speed * i * Mathf.Cos(ShootAngle);
-            yt = (speed * i) * Mathf.Sin(ShootAngle) - ((Gravity / 2) * i*i);
+            xt = speed * i * Mathf.Cos(ShootAngle * Mathf.Deg2Rad);
+            yt = (speed * i) * Mathf.Sin(ShootAngle * Mathf.Deg2Rad) - ((Gravity / 2) * i*i);
             PosList.Add(new Vector3(xt, yt, 0));
         }
 
         for (int i = 0; i < 20; i++)
         {
             var bullet1 = Instantiate(projectile, transform.position, transform.rotation) as GameObject;
-            // The sample is set as a world position. It is not offset from this object's position.
-            bullet1.transform.position = PosList[i];
+            // The sample is an offset from this object's position.
+            bullet1.transform.position = transform.position + PosList[i];
         }
     }
 

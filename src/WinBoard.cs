@@ -129,9 +129,8 @@ public void Quit()
 			TotalPointsText.text = TotalScoreInt2.ToString();
 
 
-		// Accuracy as a percentage; with zero shots this float division gives NaN or infinity
-		// rather than throwing.
-		float PercantageF = (float)HitShotsInt / (float)TotalShotsInt;
+		// Accuracy as a percentage; zero shots count as 0 percent.
+		float PercantageF = TotalShotsInt > 0 ? (float)HitShotsInt / (float)TotalShotsInt : 0f;
 
 		PercantageF = PercantageF * 100;
 
@@ -571,7 +570,7 @@ public void Quit()
 
 
 
-			float PercantageF = (float)HitShotsInt / (float)TotalShotsInt;
+			float PercantageF = TotalShotsInt > 0 ? (float)HitShotsInt / (float)TotalShotsInt : 0f;
 
 			PercantageF = PercantageF * 100;
 

@@ -2,6 +2,7 @@
 // rebuilt from stored results, the match against the computer, the prizes and the celebration.
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Example;
 using StandIn;
@@ -183,7 +184,7 @@ namespace Tests
             ObscuredPrefs.SetInt("ChampionOpponent", 2);
             foreach (var team in new[] { "Romania", "Albania", "Switzerland" }) PlayerPrefs.SetInt("League" + team + "Points", 6);
             PlayerPrefs.SetInt("LeagueFrancePoints", stage == 3 ? 9 : 0);
-            Match(1000, 2000);
+            Assert.Equal("0", Match(1000, 2000).ChampionBoard.PercentageText.text);   // no shot taken
 
             var lost = Visit().YouLostTheTournamentGO.GetComponent<LostChampionChip>();
             Assert.True(lost.gameObject.activeSelf);
@@ -262,6 +263,13 @@ namespace Tests
             Assert.Equal(other, ObscuredPrefs.GetInt("LastMatchOpponentGoals"));
             Assert.Equal(1, ObscuredPrefs.GetInt("ChampionStage"));
             Assert.Contains($"match {me}:{other} against Switzerland, won", lines);
+
+            // A hit whose base roll is exactly 333 (seed 271) scores 20, times France's 1 + 3.
+            Host.Reset();
+            opponent = RoundTests.Level(5).Opponent;
+            Random.InitState(271);
+            typeof(ChampionChipIngame).GetMethod("ScoreAI", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(opponent, null);
+            Assert.Equal(80, opponent.TotalScorePlayer2);
         }
 
         [Theory]

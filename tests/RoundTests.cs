@@ -88,7 +88,7 @@ namespace Tests
             Assert.Equal(2, round.GoalKeeperLevel);
             Assert.Equal("2", round.GoalKeeperLevel_Text.text);
             Assert.Equal(1.1f, scene.Keeper.GetComponent<Animator>().GetFloat("DiveSpeed"), 3);
-            Assert.Equal(2, round.GetComponent<ObsticlesScript>().ObistclesLevel);
+            Assert.Equal(1, round.GetComponent<ObsticlesScript>().ObistclesLevel);
             Assert.All(round.MultiPlayerProgress, p => Assert.False(p.activeSelf));
         }
 
@@ -96,6 +96,7 @@ namespace Tests
         public void TheNextBallComesAfterTheTimer()
         {
             var scene = Playing(1);
+            Assert.False(scene.IngameCamGO.GetComponent<Animator>().enabled);   // its intro clip stops at Go
             scene.SwipeBy(0, 1100);                   // over the bar
             Assert.False(scene.Swipe.enabled);
             Assert.True(scene.Shooter.StartTimerBool);
@@ -154,6 +155,8 @@ namespace Tests
             Assert.Equal("EndAnimation", timed.MainCamGO.GetComponent<Animator>().CurrentState);
             timed.Run(2f);
             Assert.True(timed.Board.gameObject.activeSelf);
+            timed.Run(2f);
+            Assert.Equal("0", timed.Board.PercentageText.text);    // no shot taken
 
             Host.Reset();
             var balls = Playing(3);

@@ -117,8 +117,10 @@ namespace Tests
             ObscuredPrefs.SetInt("Gold", 500);
             ObscuredPrefs.SetInt("DoubleGold", doubleGold);
             var scene = Level(9);
+            scene.Round.TotalShootsStarted = 10; scene.Round.TotalShootsHitted = 8;
             EndWith(scene, 19400);                                       // 240 * 81, rounded down
 
+            Assert.Equal(339, ObscuredPrefs.GetInt("Experience"));      // (8 * 50 * 80% + 19400 / 10) / 100
             Assert.Equal(500 + reward, ObscuredPrefs.GetInt("Gold"));
             Assert.Equal(reward.ToString(), scene.Round.TargetScore_Gold_Text.text);
             Assert.True(scene.Round.GoldAnimation_Text.activeSelf);

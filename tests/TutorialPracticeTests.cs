@@ -149,9 +149,10 @@ namespace Tests
         {
             var ball = Obj("PracticeBall");
             ball.AddComponent<Rigidbody>();
+            ball.transform.position = new Vector3(3, 1, 0);
             var trajectory = ball.AddComponent<Trajectory>();
             trajectory.speed = 10f;
-            trajectory.ShootAngle = 0.5f;
+            trajectory.ShootAngle = 30f;                                  // degrees, as the shot turns the ball
             trajectory.EndPosGO = Obj("End").transform;
             trajectory.projectile = Obj("Point");
             var grenade = Add<Grenade>();
@@ -163,8 +164,8 @@ namespace Tests
 
             var points = Host.Objects.Where(o => o.name.StartsWith("Point(")).Select(o => o.transform.position).ToList();
             Assert.Equal(20, points.Count);
-            Assert.Equal(10f * 2 * Mathf.Cos(0.5f), points[2].x, 3);
-            Assert.Equal(10f * 2 * Mathf.Sin(0.5f) - 9.81f / 2 * 4, points[2].y, 3);
+            Assert.Equal(3 + 10f * 2 * Mathf.Cos(Mathf.PI / 6), points[2].x, 3);   // from the ball
+            Assert.Equal(1 + 10f * 2 * Mathf.Sin(Mathf.PI / 6) - 9.81f / 2 * 4, points[2].y, 3);
             Host.PressKey(KeyCode.Alpha1);
             Host.Step();
             Assert.Equal(10f, ball.GetComponent<Rigidbody>().velocity.magnitude, 3);
