@@ -1,4 +1,4 @@
-// Job 3: the championship (mode 5): choosing a team, the group tables and the knockout rounds
+// The championship (mode 5): choosing a team, the group tables and the knockout rounds
 // rebuilt from stored results, the match against the computer, the prizes and the celebration.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 5-9 and 18: player look, shop, perks and boosts, menu navigation, best scores, settings.
+// Player look, shop, perks and boosts, menu navigation, best scores, settings.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using GoogleMobileAds.Api;
