@@ -105,7 +105,7 @@ public class ChampionSelection : MonoBehaviour
         CountryName_Text.text = AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().FlagName;
         Country_Price_Text.text = AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().Price.ToString("0.");
         // The flag sprite must sit under Resources/EuroFlags with a file name equal to FlagName.
-        CountryImage.sprite = Resources.Load<Sprite>("EuroFlags/" + AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().FlagName) as Sprite;
+        CountryImage.sprite = Resources.Load<Sprite>("EuroFlags/" + AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().FlagName);
 
 
         #region available Club check
@@ -199,7 +199,7 @@ public class ChampionSelection : MonoBehaviour
         Accuracy_Text.text = AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().Accuracy.ToString("0.") + "%";
         CountryName_Text.text = AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().FlagName;
         Country_Price_Text.text = AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().Price.ToString("0.");
-        CountryImage.sprite = Resources.Load<Sprite>("EuroFlags/" + AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().FlagName) as Sprite;
+        CountryImage.sprite = Resources.Load<Sprite>("EuroFlags/" + AllAvaibleCountrys[CountryCounterInt].GetComponent<ClothScript>().FlagName);
 
         CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("YourCountry", CountryCounterInt);
 

@@ -81,7 +81,7 @@ public class MultiplierScript : MonoBehaviour {
                 StartScript.CornerHittedBool=true;
             }
 
-			InstantiateGO= Instantiate(ParticleGO[TargetCounter], transform.position,ParticleGO[TargetCounter].transform.rotation) as GameObject;
+			InstantiateGO= Instantiate(ParticleGO[TargetCounter], transform.position,ParticleGO[TargetCounter].transform.rotation);
 			InstantiateGO.GetComponent<ParticleSystem>().Play();
             // The bonus is 2, 5 or 10 by tier. A wood wall target only ever gives 5.
             if (!WoodWallTargetBool)

@@ -291,11 +291,9 @@ public class PlayerSelection : MonoBehaviour {
 			PlayerMesh.GetComponent<Renderer>().materials[0].SetTexture("_MainTex",PlayerClothTexture);
 
 			GameObject ClothGO = Resources.Load ("Cloth/Item" + ObscuredPrefs.GetInt ("Cloth").ToString()) as GameObject;
-			float f = ClothGO.GetComponent<ClothScript> ().Accuracy;
-			float f1 = ClothGO.GetComponent<ClothScript> ().Power;
 
-			ObscuredPrefs.SetInt ("ClothBoostAccuracy", (int) f);
-			ObscuredPrefs.SetInt ("ClothBoostPower", (int) f1);
+			ObscuredPrefs.SetInt ("ClothBoostAccuracy", ClothGO.GetComponent<ClothScript> ().Accuracy);
+			ObscuredPrefs.SetInt ("ClothBoostPower", ClothGO.GetComponent<ClothScript> ().Power);
 			ObscuredPrefs.SetInt("Multiplier",ClothGO.GetComponent<ClothScript>().ExtraMultiplier);
 
 		}
@@ -307,11 +305,9 @@ public class PlayerSelection : MonoBehaviour {
 			PlayerMesh.GetComponent<Renderer>().materials[0].SetTexture("_MainTex",PlayerClothTexture);
 
 			GameObject ClothGO = Resources.Load ("Cloth/Item" + ObscuredPrefs.GetInt ("YourCountry").ToString()) as GameObject;
-			float f = ClothGO.GetComponent<ClothScript> ().Accuracy;
-			float f1 = ClothGO.GetComponent<ClothScript> ().Power;
 
-			ObscuredPrefs.SetInt ("ClothBoostAccuracy", (int) f);
-			ObscuredPrefs.SetInt ("ClothBoostPower", (int) f1);
+			ObscuredPrefs.SetInt ("ClothBoostAccuracy", ClothGO.GetComponent<ClothScript> ().Accuracy);
+			ObscuredPrefs.SetInt ("ClothBoostPower", ClothGO.GetComponent<ClothScript> ().Power);
 			ObscuredPrefs.SetInt("Multiplier",ClothGO.GetComponent<ClothScript>().ExtraMultiplier);
 		}
 

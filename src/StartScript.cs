@@ -923,8 +923,7 @@ public class StartScript : MonoBehaviour
 							Avaible_Balls_Int++;
 							TimerText.text = Avaible_Balls_Int.ToString();
 							ExtraBallText.text = ExtrBallInt.ToString();
-							var BubbleBoy = ExtraBallImage.GetComponent<Animator>();
-							BubbleBoy.Play("ExtraBallAnimation");
+							ExtraBallImage.GetComponent<Animator>().Play("ExtraBallAnimation");
 						}
 					}
 				}
@@ -965,8 +964,7 @@ public class StartScript : MonoBehaviour
 			ExtraMultiplier = ExtraPoint * MultiplikatorInt;
 			EarnedPointsGO.GetComponent<SendPointsBack>().Points = PointsInt;
 			EarnedPointsGO.GetComponent<Text>().text = "+" + PointsInt;
-			var AnimcontrolThree = EarnedPointsGO.GetComponent<Animator>();
-			AnimcontrolThree.Play("PointsEarnedAnimation");
+			EarnedPointsGO.GetComponent<Animator>().Play("PointsEarnedAnimation");
 			ScoreInt = ScoreInt + PointsInt;
 			// Restores normal speed in case a slow-motion shot was playing.
 			Time.timeScale = 1f;
@@ -981,8 +979,7 @@ public class StartScript : MonoBehaviour
 			ScoreInt = ScoreInt + PointsInt;
 			EarnedPointsGO.GetComponent<SendPointsBack>().Points = PointsInt;
 			EarnedPointsGO.GetComponent<Text>().text = "+" + PointsInt;
-			var AnimcontrolThree = EarnedPointsGO.GetComponent<Animator>();
-			AnimcontrolThree.Play("PointsEarnedAnimation");
+			EarnedPointsGO.GetComponent<Animator>().Play("PointsEarnedAnimation");
 			// Steps are checked from the highest counter down, so one goal advances only one
 			// tutorial step even if a step call changes the counter.
 			if (CornerHittedBool && TutorialScript.TutorialCounterInt == 8)
@@ -1057,8 +1054,7 @@ public class StartScript : MonoBehaviour
 		int PointsInt = 30 * MultiPlayer;
 		ExtraEarnedPointsGO.GetComponent<Text>().text = "+" + PointsInt;
 		ExtraEarnedPointsGO.GetComponent<SendPointsBack>().Points = PointsInt;
-		var AnimcontrolThree = ExtraEarnedPointsGO.GetComponent<Animator>();
-		AnimcontrolThree.Play("ExtraPointsEarned");
+		ExtraEarnedPointsGO.GetComponent<Animator>().Play("ExtraPointsEarned");
 	}
 
 	/// <summary>
@@ -1505,8 +1501,7 @@ public class StartScript : MonoBehaviour
 	{
 
 		Time.timeScale = 1f;
-		var BubbleBoy = RotationBallGO.GetComponent<Animator>();
-		BubbleBoy.Play("NoAnimation");
+		RotationBallGO.GetComponent<Animator>().Play("NoAnimation");
 		// Only one of the two shadow objects is expected to exist. Element 1 is used when element
 		// 0 is missing.
 		if (GetComponent<StartMultiPlayerGame>().Player2Shadows[0])
@@ -1534,24 +1529,18 @@ public class StartScript : MonoBehaviour
 			MatchMakerGO.GetComponent<MultiPlayer_Opponent>().Player2_GO.SetActive(true);
 			if (ScoreInt > WinBoard_MultiPlayerGO.GetComponent<MultiPlayer_winBoard>().TotalScoreInt_Player22)
 			{
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("VictoryJump2");
-				var SvenShit = MatchMakerGO.GetComponent<MultiPlayer_Opponent>().Player2_GO.GetComponent<Animator>();
-				SvenShit.Play("DefeatAnimation");
+				Player.GetComponent<Animator>().Play("VictoryJump2");
+				MatchMakerGO.GetComponent<MultiPlayer_Opponent>().Player2_GO.GetComponent<Animator>().Play("DefeatAnimation");
 			}
 			else
 			{
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("DefeatAnimation");
-				var SvenShit = MatchMakerGO.GetComponent<MultiPlayer_Opponent>().Player2_GO.GetComponent<Animator>();
-				SvenShit.Play("VictoryJump2");
+				Player.GetComponent<Animator>().Play("DefeatAnimation");
+				MatchMakerGO.GetComponent<MultiPlayer_Opponent>().Player2_GO.GetComponent<Animator>().Play("VictoryJump2");
 			}
 			if (ScoreInt == WinBoard_MultiPlayerGO.GetComponent<MultiPlayer_winBoard>().TotalScoreInt_Player22)
 			{
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("VictoryJump2");
-				var NomNom = Player.GetComponent<Animator>();
-				NomNom.Play("VictoryJump2");
+				Player.GetComponent<Animator>().Play("VictoryJump2");
+				Player.GetComponent<Animator>().Play("VictoryJump2");
 			}
 		}
 		Player1_Start.transform.position = Player1StartPos;
@@ -1584,8 +1573,7 @@ public class StartScript : MonoBehaviour
 	private void EndGameFunction()
 	{
 		Time.timeScale = 1f;
-		var BubbleBoy = RotationBallGO.GetComponent<Animator>();
-		BubbleBoy.Play("NoAnimation");
+		RotationBallGO.GetComponent<Animator>().Play("NoAnimation");
 		Player1_Start.transform.position = Player1StartPos;
 		Player1_Start.transform.eulerAngles = Player1StartRotation;
 
@@ -1600,26 +1588,22 @@ public class StartScript : MonoBehaviour
 				int LOADED_TIMEATTACKHIGHSCORE = ObscuredPrefs.GetInt("HighscoreTimeAttack");
 				if (ScoreInt > LOADED_TIMEATTACKHIGHSCORE)
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("VictoryJump2");
+					Player.GetComponent<Animator>().Play("VictoryJump2");
 				}
 				else if (ScoreInt > LOADED_TIMEATTACKHIGHSCORE / 2)
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("WinAnimation");
+					Player.GetComponent<Animator>().Play("WinAnimation");
 					// The win pose is lowered by 0.1 so the player sits on the ground.
 					Player.transform.position = new Vector3(Player.transform.position.x, Player.transform.position.y - 0.1f, Player.transform.position.z);
 				}
 				else
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("DefeatAnimation");
+					Player.GetComponent<Animator>().Play("DefeatAnimation");
 				}
 			}
 			else
 			{
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("DefeatAnimation");
+				Player.GetComponent<Animator>().Play("DefeatAnimation");
 			}
 		}
 		if (LOADED_GAME_MODE == 2)
@@ -1645,8 +1629,7 @@ public class StartScript : MonoBehaviour
 				ObscuredPrefs.SetInt("TargetSafeMultiplier", MultiPlayer);
 				ObscuredPrefs.SetInt("TargetSafeMultiplierCounter", MultiplierCounter);
 				ObscuredPrefs.SetInt("TargetSafedScore", ScoreInt);
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("VictoryJump2");
+				Player.GetComponent<Animator>().Play("VictoryJump2");
 				int CommercialCounter = ObscuredPrefs.GetInt("CommercialCounter");
 				CommercialCounter++;
 				ObscuredPrefs.SetInt("CommercialCounter", CommercialCounter);
@@ -1666,8 +1649,7 @@ public class StartScript : MonoBehaviour
 				{
 					CommercialGO.GetComponent<MyBannerAds>().ShowFullScreenVideo();
 				}
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("DefeatAnimation");
+				Player.GetComponent<Animator>().Play("DefeatAnimation");
 			}
 		}
 		if (LOADED_GAME_MODE == 3)
@@ -1677,26 +1659,23 @@ public class StartScript : MonoBehaviour
 				int LOADED_ARCADEHIGHSCORE = ObscuredPrefs.GetInt("HighscoreArcade");
 				if (ScoreInt > LOADED_ARCADEHIGHSCORE)
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("VictoryJump2");
+					Player.GetComponent<Animator>().Play("VictoryJump2");
 				}
 				else if (ScoreInt > LOADED_ARCADEHIGHSCORE / 2)
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.applyRootMotion = false;
-					HANS.Play("WinAnimation");
+					var PlayerAnimator = Player.GetComponent<Animator>();
+					PlayerAnimator.applyRootMotion = false;
+					PlayerAnimator.Play("WinAnimation");
 					Player.transform.position = new Vector3(Player.transform.position.x, Player.transform.position.y - 0.1f, Player.transform.position.z);
 				}
 				else
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("DefeatAnimation");
+					Player.GetComponent<Animator>().Play("DefeatAnimation");
 				}
 			}
 			else
 			{
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("DefeatAnimation");
+				Player.GetComponent<Animator>().Play("DefeatAnimation");
 			}
 		}
 		if (LOADED_GAME_MODE == 4)
@@ -1706,25 +1685,21 @@ public class StartScript : MonoBehaviour
 				int LOADED_EXPERTHIGHSCORE = ObscuredPrefs.GetInt("HighscoreExpert");
 				if (ScoreInt > LOADED_EXPERTHIGHSCORE)
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("VictoryJump2");
+					Player.GetComponent<Animator>().Play("VictoryJump2");
 				}
 				else if (ScoreInt > LOADED_EXPERTHIGHSCORE / 2)
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("WinAnimation");
+					Player.GetComponent<Animator>().Play("WinAnimation");
 					Player.transform.position = new Vector3(Player.transform.position.x, Player.transform.position.y - 0.1f, Player.transform.position.z);
 				}
 				else
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("DefeatAnimation");
+					Player.GetComponent<Animator>().Play("DefeatAnimation");
 				}
 			}
 			else
 			{
-				var HANS = Player.GetComponent<Animator>();
-				HANS.Play("DefeatAnimation");
+				Player.GetComponent<Animator>().Play("DefeatAnimation");
 			}
 		}
 		if (LOADED_GAME_MODE == 5)
@@ -1742,21 +1717,18 @@ public class StartScript : MonoBehaviour
 				}
 				else
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("DefeatAnimation");
+					Player.GetComponent<Animator>().Play("DefeatAnimation");
 				}
 			}
 			else
 			{
 				if (PointsPlayer1 > PointsPlayer2)
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("VictoryJump2");
+					Player.GetComponent<Animator>().Play("VictoryJump2");
 				}
 				else
 				{
-					var HANS = Player.GetComponent<Animator>();
-					HANS.Play("DefeatAnimation");
+					Player.GetComponent<Animator>().Play("DefeatAnimation");
 				}
 			}
 		}

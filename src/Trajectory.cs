@@ -51,7 +51,7 @@ public class Trajectory : MonoBehaviour
 
         for (int i = 0; i < 20; i++)
         {
-            var bullet1 = Instantiate(projectile, transform.position, transform.rotation) as GameObject;
+            var bullet1 = Instantiate(projectile, transform.position, transform.rotation);
             // The sample is an offset from this object's position.
             bullet1.transform.position = transform.position + PosList[i];
         }
