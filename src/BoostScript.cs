@@ -8,7 +8,7 @@ public class BoostScript : MonoBehaviour {
 	void Start () {
 		int Boosts = ObscuredPrefs.GetInt ("Boosts");
 		// Read once at start, so later purchases need a reload to show.
-		GetComponent<Text> ().text = Boosts.ToString(string.Empty) + "X";
+		GetComponent<Text> ().text = Boosts.ToString() + "X";
 	}
 	
 	// Update is called once per frame

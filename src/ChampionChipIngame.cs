@@ -41,8 +41,8 @@ public class ChampionChipIngame : MonoBehaviour {
 		GoalKeeperLevel = 1 + AllTeamsItems [ObscuredPrefs.GetInt ("YourCountry")].GetComponent<ClothScript> ().ExtraMultiplier;
 		// The defenders' level equals the player team's ExtraMultiplier.
 		GetComponent<AllDefenders> ().DefenderLevelInt = GoalKeeperLevel -1;
-		GoalKeeperText.text = GoalKeeperLevel.ToString (string.Empty);
-		MultiPlierText.text = ExtraMultiplier.ToString (string.Empty) + "X";
+		GoalKeeperText.text = GoalKeeperLevel.ToString ();
+		MultiPlierText.text = ExtraMultiplier.ToString () + "X";
 		ScoreText.text = "0";
 		// This floor raises the sum to at least 50. For example, 20 + 10 becomes 50 + 10 = 60.
 		if((Accuracy + Power) < 50)
@@ -83,8 +83,8 @@ public class ChampionChipIngame : MonoBehaviour {
 				AddExtraCounter = 0;
 				AddExtraM ++;
 				GoalKeeperLevel ++;
-				GoalKeeperText.text = GoalKeeperLevel.ToString(string.Empty);
-				MultiPlierText.text = ((1 + ExtraMultiplier + AddExtraM)).ToString(string.Empty) + "X";
+				GoalKeeperText.text = GoalKeeperLevel.ToString();
+				MultiPlierText.text = ((1 + ExtraMultiplier + AddExtraM)).ToString() + "X";
 			}
 			TwoHitsInARow ++;
 			// Every second consecutive hit has a 699/1000 chance of a bonus: ×2 below 500, ×5
@@ -122,11 +122,11 @@ public class ChampionChipIngame : MonoBehaviour {
 			}
 			TotalScorePlayer2 +=	HitScore;
 			Hitcounter ++;
-			ScoreText.text = TotalScorePlayer2.ToString(string.Empty);
+			ScoreText.text = TotalScorePlayer2.ToString();
 			WinBoardS.ScorePlayer2Int = TotalScorePlayer2;
 			WinBoardS.HitsPlayer2Int = Hitcounter;
 			WinBoardS.TotalShotsPlayer2Int = ShotsInt;
-			ScoreBoxTextPointsGO.GetComponent<Text>().text = "+" + HitScore.ToString(string.Empty);
+			ScoreBoxTextPointsGO.GetComponent<Text>().text = "+" + HitScore.ToString();
 			ScoreBoxTextPointsGO.GetComponent<Animator>().Play("PointsEarnedAnimation");
 
 			
