@@ -51,7 +51,7 @@ public class AndroidID : MonoBehaviour
 				form.AddField("DeviceID", android_id);
 				form.AddField("GameProgress", PlayerProgress);
 				WWW w = new WWW("http://203.0.113.10/UpdateEF2016.php", form);
-				StartCoroutine(Update(w));
+				StartCoroutine(UpdateFunc(w));
 				
 				Debug.Log("UpdateTable");
 			}
@@ -79,7 +79,7 @@ public class AndroidID : MonoBehaviour
 		
 	}
 
-	IEnumerator Update(WWW w)
+	IEnumerator UpdateFunc(WWW w)
 	{
 		if( !FullVersionNotSoFastBool )
 		{
@@ -185,7 +185,7 @@ public class AndroidID : MonoBehaviour
 					form.AddField("DeviceID", android_id);
 					form.AddField("GameProgress", PlayerProgress);
 					WWW w = new WWW("http://203.0.113.10/UpdateEF2016.php", form);
-					StartCoroutine(Update(w));
+					StartCoroutine(UpdateFunc(w));
 					
 					Debug.Log("UpdateTable");
 					

@@ -99,10 +99,10 @@ public class ChampionGroups : MonoBehaviour {
 		// OnStartFunc runs twice in Start. The first pass only sets once2, and the second pass is
 		// the one that runs CheckIfILost.
 		PreCalcMatches();
-		int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+		int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
 		// A zero result code at ChampionStage 0 means no match has been played since the last
 		// screen. In that case nothing new is simulated.
-		if (CountryNum == 0 && CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("ChampionStage") == 0) {
+		if (MatchResult == 0 && CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("ChampionStage") == 0) {
 			DontCalcAnythingBool = true;
 		}
 		if (DontCalcAnythingBool == false) {
@@ -239,10 +239,10 @@ public class ChampionGroups : MonoBehaviour {
 				else {
 					// Only the value 1 counts as a win here. Any other value, including a draw
 					// code, is handled as a loss and opens the lost screen.
-					int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+					int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
 					// The player's goals go to whichever side YourTeam occupies. That keeps the
 					// stored goal pair matched to the flag order in the bracket.
-					if (CountryNum == 1) {
+					if (MatchResult == 1) {
 						if (YourTeam == Team1) {
 							PlayerPrefs.SetInt("KOStage1" + Team1.GetComponent<ClothScript>().FlagName, 1);
 							PlayerPrefs.SetInt("KOStage1" + Team2.GetComponent<ClothScript>().FlagName, 0);
@@ -290,8 +290,8 @@ public class ChampionGroups : MonoBehaviour {
 					PlayerPrefs.SetInt("KOStage2Goals" + Team2.GetComponent<ClothScript>().FlagName, GoalsTeam2);
 				}
 				else {
-					int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
-					if (CountryNum == 1) {
+					int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+					if (MatchResult == 1) {
 						if (YourTeam == Team1) {
 							PlayerPrefs.SetInt("KOStage2" + Team1.GetComponent<ClothScript>().FlagName, 1);
 							PlayerPrefs.SetInt("KOStage2" + Team2.GetComponent<ClothScript>().FlagName, 0);
@@ -339,8 +339,8 @@ public class ChampionGroups : MonoBehaviour {
 					Debug.Log(Team1.GetComponent<ClothScript>().FlagName + " - " + Team2.GetComponent<ClothScript>().FlagName + " " + GoalsTeam1 + " : " + GoalsTeam2);
 				}
 				else {
-					int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
-					if (CountryNum == 1) {
+					int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+					if (MatchResult == 1) {
 						if (YourTeam == Team1) {
 							PlayerPrefs.SetInt("KOStage3" + Team1.GetComponent<ClothScript>().FlagName, 1);
 							PlayerPrefs.SetInt("KOStage3" + Team2.GetComponent<ClothScript>().FlagName, 0);
@@ -388,8 +388,8 @@ public class ChampionGroups : MonoBehaviour {
 					PlayerPrefs.SetInt("KOStage4Goals" + Team2.GetComponent<ClothScript>().FlagName, GoalsTeam2);
 				}
 				else {
-					int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
-					if (CountryNum == 1) {
+					int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+					if (MatchResult == 1) {
 						if (YourTeam == Team1) {
 							PlayerPrefs.SetInt("KOStage4" + Team1.GetComponent<ClothScript>().FlagName, 1);
 							PlayerPrefs.SetInt("KOStage4" + Team2.GetComponent<ClothScript>().FlagName, 0);
@@ -448,7 +448,7 @@ public class ChampionGroups : MonoBehaviour {
 	public void OnStartFunc() {
 		YourTeam = AllTeamsItems[CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("YourCountry")];
 		int Championchip = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("ChampionStage");
-		int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+		int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
 		StateCounter = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("StageCounter");
 		CheckGroup();
 		CalcMatches();
@@ -555,7 +555,7 @@ public class ChampionGroups : MonoBehaviour {
 	/// NoMatchInt is a field and is not reset here, so a count from an earlier call still counts.
 	/// </summary>
 	private void CheckIfILost() {
-		int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+		int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
 		if (StateCounter == 3) {
 			// At stage 3 the list is the round-of-16 field built from the group tables. Being
 			// absent means the player did not finish in a qualifying place.
@@ -1429,22 +1429,22 @@ public class ChampionGroups : MonoBehaviour {
 	/// while StateCounter is below 3, so the knockout branches below do not run from there.
 	/// </summary>
 	public void CalcMyLastMatch(GameObject Team1, GameObject Team2) {
-		int CountryNum = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
-		if (CountryNum == 1) { //Won This Match
+		int MatchResult = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt("WonThisMatchChampionChip");
+		if (MatchResult == 1) { //Won This Match
 			PointsTeam1 = 3;
 			PointsTeam2 = 0;
 		}
-		if (CountryNum == 2) { //Lost this match
+		if (MatchResult == 2) { //Lost this match
 			PointsTeam1 = 0;
 			PointsTeam2 = 3;
 		}
-		if (CountryNum == 3) { //Drawn this match
+		if (MatchResult == 3) { //Drawn this match
 			PointsTeam1 = 1;
 			PointsTeam2 = 1;
 		}
 		// Zero, negative or unknown codes give the opponent 3 points instead of leaving points
 		// from an earlier call in place.
-		if (CountryNum <= 0 || CountryNum > 3) {
+		if (MatchResult <= 0 || MatchResult > 3) {
 			PointsTeam1 = 0;
 			PointsTeam2 = 3;
 		}

@@ -1058,7 +1058,7 @@ public class StartScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds 2 s only in the timed modes 1 and 3. Mode 2 and modes 4 and above get nothing.
+	/// Adds 2 s only in the timed mode 1 (mode 3 counts balls). Mode 2 and modes 4 and above get nothing.
 	/// </summary>
 	public void ExtraTimeFunc()
 	{
